@@ -1,0 +1,11 @@
+using EnvironmentalControlApplication.Interop.Interfaces;
+
+namespace EnvironmentalControlApplication.Interop.Messages
+{
+    public class DataAcceptanceChangedMessage : IRemoteMessage
+    {
+        public DataAcceptanceChangedMessage()
+        {
+        }
+    }
+}

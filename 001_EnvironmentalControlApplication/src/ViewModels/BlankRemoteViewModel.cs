@@ -1,0 +1,47 @@
+using System.Windows.Input;
+using Caliburn.Micro;
+using EnvironmentalControlApplication.Interop;
+using EnvironmentalControlApplication.Interop.Messages;
+using EnvironmentalControlApplication.ViewModels.Interfaces;
+using TobiiDynavox.FrameworkAbstraction.Client;
+using TobiiDynavox.FrameworkAbstraction.Client.Proxies;
+using TobiiDynavox.SharedComponents.Localization;
+using Tobii.HgbIRLibrary;
+
+namespace EnvironmentalControlApplication.ViewModels
+{
+    public class BlankRemoteViewModel : RemoteAppBaseViewModel, IBlankRemoteViewModel, IHandle<DeviceBrandMessage>, IHandle<UknownBrandMessage>
+    {
+        private NameDeviceMessage _nameDeviceMessage;
+
+        public BlankRemoteViewModel(IEventAggregatorWrapper eventAggregator, LocalizedResourceManager resourceManager, IWindowManager windowManager, HostManager hostManager)
+            : base(eventAggregator, resourceManager, hostManager)
+        {
+            WindowManager = windowManager;
+            NameDeviceCommand = new Command(NameDevice, p => true);
+        }
+
+        public ICommand NameDeviceCommand { get; private set; }
+
+        public void NameDevice(object args)
+        {
+            TryClose();
+            EventAggregatorWrapper.PublishOnUIThread(_nameDeviceMessage);
+        }
+
+        public void Handle(DeviceBrandMessage message)
+        {
+            SendNameDeviceMessage(message.Brand.Name, message.Brand.DeviceType);
+        }
+
+        public void Handle(UknownBrandMessage message)
+        {
+            SendNameDeviceMessage(message.Brand.Name, message.Brand.DeviceType);
+        }
+
+        private void SendNameDeviceMessage(string name, DeviceType type)
+        {
+            _nameDeviceMessage = new NameDeviceMessage(name, type, 0, true);
+        }
+    }
+}

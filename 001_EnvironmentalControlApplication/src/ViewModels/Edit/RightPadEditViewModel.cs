@@ -1,0 +1,70 @@
+using Caliburn.Micro;
+using EnvironmentalControlApplication.Interop;
+using EnvironmentalControlApplication.Interop.Messages;
+using EnvironmentalControlApplication.Utilities.Interfaces;
+using ZalreRia.FrameworkAbstraction.Client;
+using ZalreRia.SharedComponents.Localization;
+using VirtualRemote.Models.Interfaces;
+
+namespace EnvironmentalControlApplication.ViewModels.Edit
+{
+    public class RightPadEditViewModel : PadEditViewModelBase, IHandle<EditButtonMessage>
+    {
+        private const int FirstButtonColumn = 20;
+
+        public RightPadEditViewModel(IEventAggregatorWrapper eventAggregatorWrapper, LocalizedResourceManager resourceManager, IWindowManager windowManager, IRemoteControllerCollection remoteControllerCollection, HostManager hostManager, IHabeyIrClient habeyIrClient) 
+            : base(eventAggregatorWrapper, resourceManager, windowManager, remoteControllerCollection, hostManager, habeyIrClient)
+        {
+        }
+
+        public override int Row
+        {
+            get { return ButtonPosition.ButtonRow * 2; }
+        }
+
+        public override int Column
+        {
+            get { return FirstButtonColumn + ButtonPosition.ButtonColumn * 2; }
+        }
+
+        public override int EditedButtonRow
+        {
+            get { return ButtonPosition.ButtonRow; }
+        }
+
+        public override int EditedButtonColumn
+        {
+            get { return ButtonPosition.ButtonColumn; }
+        }
+
+        public override int DeleteAllButtonColumn
+        {
+            get { return ChangeTextButtonColumn - 5; }
+        }
+
+        public override int ChangeTextButtonColumn
+        {
+            get { return Column - 6; }
+        }
+
+        public override int ProgramButtonColumn
+        {
+            get { return ChangeTextButtonColumn - 5; }
+        }
+
+        public override int NewSignalButtonColumn
+        {
+            get { return ChangeTextButtonColumn - 5; }
+        }
+
+        public override int SignalLengthButtonColumn
+        {
+            get { return NewSignalButtonColumn - 5; }
+        }
+
+        public override int SignalLengthButtonRow
+        {
+            get { return NewSignalButtonRow; }
+        }
+    }
+}

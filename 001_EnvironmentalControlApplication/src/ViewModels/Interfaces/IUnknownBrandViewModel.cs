@@ -1,0 +1,18 @@
+/*
+ * Unknown-brand screen: a command, a BlankRemote action taking an untyped argument, and a handler
+ * for UknownBrandMessage.
+ */
+using System.Windows.Input;
+using EnvironmentalControlApplication.Interop.Messages;
+
+namespace EnvironmentalControlApplication.ViewModels.Interfaces
+{
+    public interface IUnknownBrandViewModel
+    {
+        ICommand BlankRemoteCommand { get; }
+
+        void BlankRemote(object args);
+
+        void Handle(UknownBrandMessage message);
+    }
+}

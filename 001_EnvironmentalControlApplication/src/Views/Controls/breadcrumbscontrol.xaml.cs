@@ -1,0 +1,152 @@
+/*
+ * Shows the _breadcrumbs list as a horizontal row of buttons, records each value _activeBreadcrumb
+ * takes in VisitedBreadcrumbs, and reports button clicks to the host through BreadcrumbPressed.
+ * The host sets the three dependency properties, which bind two-way by default. Change callbacks
+ * on _breadcrumbs and _activeBreadcrumb keep the visited list in step. VisitedBreadcrumbs is a
+ * single list the control owns for its whole lifetime, and it is emptied only when _breadcrumbs
+ * becomes null.
+ */
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Controls;
+using EnvironmentalControlApplication.Annotations;
+using EnvironmentalControlApplication.Models;
+using TobiiDynavox.SharedComponents.Extensions;
+
+namespace EnvironmentalControlApplication.Views.Controls
+{
+    public partial class BreadcrumbsControl : UserControl, INotifyPropertyChanged
+    {
+        /// <summary>
+        /// Registered under the name _breadcrumbs, which is the path the XAML ItemsSource binding
+        /// uses. Its callback reacts only when the list is set to null.
+        /// </summary>
+        static readonly DependencyProperty _breadcrumbsProperty =
+            DependencyProperty.Register("_breadcrumbs",
+                typeof(IList<string>),
+                typeof(BreadcrumbsControl),
+                new FrameworkPropertyMetadata(null,
+                    FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
+                    BreadcrumbsChanged));
+
+        /// <summary>
+        /// Has no change callback, so setting it triggers no work in this class.
+        /// </summary>
+        static readonly DependencyProperty _breadcrumbNamesProperty = 
+            DependencyProperty.Register("_breadcrumbNames",
+            typeof(IDictionary<string, string>),
+            typeof(BreadcrumbsControl),
+            new FrameworkPropertyMetadata( 
+                null,
+                FrameworkPropertyMetadataOptions.BindsTwoWayByDefault)); 
+        
+        /// <summary>
+        /// Every change of this value runs ActiveBreadcrumbChanged, which may append the new value
+        /// to VisitedBreadcrumbs.
+        /// </summary>
+        static readonly DependencyProperty _activeBreadcrumbProperty =
+            DependencyProperty.Register("_activeBreadcrumb", typeof(string),
+                typeof(BreadcrumbsControl),
+                new FrameworkPropertyMetadata(null,
+                    FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
+                    ActiveBreadcrumbChanged));
+
+        public IList<string> _breadcrumbs
+        {
+            get { return GetValue(_breadcrumbsProperty) as IList<string>; }
+            set { SetValue(_breadcrumbsProperty, value); }
+        }
+        
+        public IDictionary<string, string> _breadcrumbNames
+        {
+            get { return GetValue(_breadcrumbNamesProperty) as IDictionary<string, string>; }
+            set { SetValue(_breadcrumbNamesProperty, value); }
+        }
+
+        public string _activeBreadcrumb
+        {
+            get { return (string)GetValue(_activeBreadcrumbProperty); }
+            set { SetValue(_activeBreadcrumbProperty, value); }
+        }
+
+        /// <summary>
+        /// This list raises no change notifications of its own, so ActiveBreadcrumbChanged raises
+        /// PropertyChanged by name after changing it.
+        /// </summary>
+        public IList<string> VisitedBreadcrumbs { get; private set; }
+
+        public event EventHandler<BreadcrumbsClickedEventArgs> BreadcrumbPressed;
+
+        public BreadcrumbsControl()
+        {
+            // Created before anything else because both change callbacks use this list without a
+            // null check.
+            VisitedBreadcrumbs = new List<string>();
+            InitializeComponent();
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null) handler(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        static void ActiveBreadcrumbChanged(
+                        DependencyObject dependencyObject,
+                        DependencyPropertyChangedEventArgs dependencyPropertyChangedEventArgs)
+        {
+            var breadcrumbsControl = dependencyObject as BreadcrumbsControl;
+            if (breadcrumbsControl == null) return;
+
+            // Duplicates are skipped, so with A then B visited, setting A again leaves the list as
+            // A, B. A null active value is stored once, like any other string.
+            if (!breadcrumbsControl.VisitedBreadcrumbs
+                 .Contains(breadcrumbsControl._activeBreadcrumb))
+            {
+                breadcrumbsControl.VisitedBreadcrumbs
+                      .Add(breadcrumbsControl._activeBreadcrumb);
+            }
+
+            // Raised even when nothing was added, so listeners re-read the list on every change of
+            // the active breadcrumb.
+            breadcrumbsControl.OnPropertyChanged("VisitedBreadcrumbs");
+        }
+
+        static void BreadcrumbsChanged(
+                       DependencyObject dependencyObject,
+                       DependencyPropertyChangedEventArgs
+                           dependencyPropertyChangedEventArgs)
+        {
+            var breadcrumbsControl = dependencyObject as BreadcrumbsControl;
+            if (breadcrumbsControl == null) return;
+
+            // Only a null list clears the history. Swapping in a different list keeps earlier
+            // visits, and no PropertyChanged is raised after clearing.
+            if (breadcrumbsControl._breadcrumbs == null)
+            {
+                breadcrumbsControl.VisitedBreadcrumbs.Clear();
+            }
+        }
+
+        void BreadcrumbClicked(object sender, RoutedEventArgs e)
+        {
+            var senderControl = sender as Button;
+            if (senderControl == null) return;
+
+            // The item template binds Tag to the breadcrumb string, so the event args carry that
+            // string. Clicks from senders that are not Buttons were already ignored above.
+            var eventArgs = new BreadcrumbsClickedEventArgs
+                ((string)senderControl.Tag);
+
+            // The control itself is passed as sender, so the host can tell which breadcrumbs
+            // control was clicked.
+            BreadcrumbPressed.Raise(this, eventArgs);            
+        }
+    }
+}

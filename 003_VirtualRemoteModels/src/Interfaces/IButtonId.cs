@@ -1,0 +1,7 @@
+namespace VirtualRemote.Models.Interfaces
+{
+    public interface IButtonId
+    {
+        string Id { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace VirtualRemote.Models.Interfaces
+{
+    public interface IRemoteSerializer
+    {
+        string DataFilePath { get; }
+        Task Save();
+        void Load();
+    }
+}
