@@ -34,6 +34,11 @@ namespace VirtualRemote.Models
             ButtonType = ButtonType.SelfLearned;
         }
 
+        public RemoteButton(IButtonId buttonId)
+            : this(buttonId, ButtonType.SelfLearned)
+        {
+        }
+
         public RemoteButton(IButtonId buttonId, ButtonType buttonType, bool hasIcon, ButtonState isProgrammed, string iconName, string label, string signal, SignalLength signalLength)
             : this(buttonId, buttonType, hasIcon, isProgrammed, signalLength)
         {

@@ -2,11 +2,13 @@ namespace Tobii.HgbIRLibrary
 {
     public enum DeviceType
     {
-        Aux,    //AUX
+        Audio,  //AUX
         Dvb,    //TV
         Stb,    //STB - SetTopBox
         Atv,    //ATV
-        Ctv,    //CTV
+        TV,     //CTV
         Dvd,    //DVD
+        CableBox,
+        Unsupported,
     }
 }
