@@ -72,6 +72,13 @@ namespace EnvironmentalControlApplication
                 Environment.Exit(ErrorUnableToBeginInit);
             }
 
+            if (_lifetimeCoordinator.State == ApplicationLifetimeState.SecondaryInstance)
+            {
+                _lifetimeCoordinator.BringRunningInstanceToFront();
+                _lifetimeCoordinator.EndSecondaryInstance();
+                Environment.Exit(0);
+            }
+
             if (AppSettings.DataCollectingAccepted)
             {
                 HockeyAppSingleton.InitializeIfNecessary();
@@ -244,6 +251,7 @@ namespace EnvironmentalControlApplication
                 }
 
                 DisplayRootViewFor<MainWindowViewModel>(bindings);
+                _lifetimeCoordinator.EndInitializing();
 
                 if (!_wasMainWindowEventSet)
                 {

@@ -9,6 +9,7 @@ namespace EnvironmentalControlApplication.Interop
         public static readonly IntPtr SC_CLOSE = (IntPtr)0xF060;
         public const int WM_SYSCOMMAND = 0x112;
 
+        public const int WM_ACTIVATE = 0x0006;
         public const int WM_SIZE = 0x0005;
         public const int WM_WINDOWPOSCHANGED = 0x47;
         public const uint WS_VISIBLE = 0x94000000;

@@ -4,7 +4,6 @@ using Caliburn.Micro;
 using EnvironmentalControlApplication.Interop;
 using EnvironmentalControlApplication.Interop.Messages;
 using EnvironmentalControlApplication.ViewModels.Interfaces;
-using EnvironmentalControlApplication.ViewModels.Utilities;
 using Tobii.HgbIRLibrary;
 using TobiiDynavox.FrameworkAbstraction.Client;
 using TobiiDynavox.FrameworkAbstraction.Client.Proxies;
@@ -42,7 +41,7 @@ namespace EnvironmentalControlApplication.ViewModels
                 {
                     case DeviceType.TV:
                         return LocalResourceManager.GetTranslation("DeviceBrand.TV.Instructions");
-                    case DeviceType.DVD:
+                    case DeviceType.Dvd:
                         return LocalResourceManager.GetTranslation("DeviceBrand.DVD.Instructions");
                     case DeviceType.Audio:
                         return LocalResourceManager.GetTranslation("DeviceBrand.Audio.Instructions");

@@ -1,7 +1,6 @@
 using System.Windows.Input;
 using EnvironmentalControlApplication.Interop;
 using EnvironmentalControlApplication.ViewModels.Interfaces;
-using EnvironmentalControlApplication.ViewModels.Utilities;
 using TobiiDynavox.FrameworkAbstraction.Client;
 using TobiiDynavox.FrameworkAbstraction.Client.Proxies;
 using TobiiDynavox.SharedComponents.Localization;

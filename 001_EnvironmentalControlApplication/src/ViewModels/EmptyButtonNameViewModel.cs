@@ -4,7 +4,6 @@ using EnvironmentalControlApplication.Interop;
 using EnvironmentalControlApplication.Interop.Messages;
 using EnvironmentalControlApplication.ViewModels.Edit;
 using EnvironmentalControlApplication.ViewModels.Interfaces;
-using EnvironmentalControlApplication.ViewModels.Utilities;
 using VirtualRemote.Models.Interfaces;
 using TobiiDynavox.FrameworkAbstraction.Client;
 using TobiiDynavox.FrameworkAbstraction.Client.Proxies;

@@ -28,21 +28,14 @@ using EnvironmentalControlApplication.Utilities.EyeAssist;
 using EnvironmentalControlApplication.Utilities.Interfaces;
 using EnvironmentalControlApplication.ViewModels.Edit;
 using EnvironmentalControlApplication.ViewModels.Interfaces;
-using EnvironmentalControlApplication.ViewModels.IrLearning;
-using EnvironmentalControlApplication.ViewModels.QuizView;
 using EnvironmentalControlApplication.Views;
-using EnvironmentalControlApplication.Views.Edit;
-using EnvironmentalControlApplication.Views.IrLearning;
-using EnvironmentalControlApplication.Views.QuizView;
 using Microsoft.HockeyApp;
-using TobiiPeltemex.FrameworkAbstraction.Client;
-using TobiiPeltemex.FrameworkAbstraction.Client.Proxies.Applet.WindowsControl;
-using TobiiPeltemex.SharedComponents.Localization;
+using TobiiDynavox.FrameworkAbstraction.Client;
+using TobiiDynavox.FrameworkAbstraction.Client.Proxies.Applet.WindowsControl;
+using TobiiDynavox.SharedComponents.Localization;
 using VirtualRemote.Models;
-using VirtualRemote.Models.Common.Enums;
 using VirtualRemote.Models.Enums;
 using VirtualRemote.Models.Interfaces;
-using VirtualRemote.Models.Iot.Enums;
 
 #endregion
 

@@ -44,7 +44,7 @@ namespace EnvironmentalControlApplication.ViewModels
         public void Dvd(object args)
         {
             EventAggregatorWrapper.PublishOnUIThread(new ChangePageMessage(typeof(IDeviceBrandViewModel)));
-            EventAggregatorWrapper.PublishOnUIThread(new DeviceTypeMessage(DeviceType.DVD));
+            EventAggregatorWrapper.PublishOnUIThread(new DeviceTypeMessage(DeviceType.Dvd));
         }
        
         public override void Cancel(object args)

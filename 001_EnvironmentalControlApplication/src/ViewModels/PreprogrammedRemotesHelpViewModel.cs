@@ -26,7 +26,7 @@ namespace EnvironmentalControlApplication.ViewModels
                 {
                     case(DeviceType.TV):
                         return LocalResourceManager.GetTranslation("NewRemote.Preprogrammed.Tv.Help");
-                    case(DeviceType.DVD):
+                    case(DeviceType.Dvd):
                         return LocalResourceManager.GetTranslation("NewRemote.Preprogrammed.Dvd.Help");
                     case(DeviceType.Audio):
                         return LocalResourceManager.GetTranslation("NewRemote.Preprogrammed.Audio.Help");

@@ -236,7 +236,7 @@ namespace EnvironmentalControlApplication.ViewModels
                     MiddlePad = ViewModelInstanceFactory.GetViewModel<IButtonPad>("directionPad");
                     RightPad = ViewModelInstanceFactory.GetViewModel<IButtonPad>("volumeChannelPad");
                     break;
-                case DeviceType.DVD:
+                case DeviceType.Dvd:
                     LeftPad = ViewModelInstanceFactory.GetViewModel<IButtonPad>("playPausePad");
                     MiddlePad = ViewModelInstanceFactory.GetViewModel<IButtonPad>("directionPad");
                     RightPad = ViewModelInstanceFactory.GetViewModel<IButtonPad>("volumeChannelPad");

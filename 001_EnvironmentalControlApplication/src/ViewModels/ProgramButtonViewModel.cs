@@ -142,7 +142,7 @@ namespace EnvironmentalControlApplication.ViewModels
         {
             IRemoteButton button = _programButtonMessage.RemoteButton;
             button.Signal = signal;
-            button.ButtonType = ButtonType.Learned;
+            button.ButtonType = ButtonType.SelfLearned;
             button.IsProgrammed = ButtonState.Programmed;
             button.SignalRemoved = true;
 

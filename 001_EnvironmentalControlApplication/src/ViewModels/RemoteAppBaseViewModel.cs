@@ -22,9 +22,9 @@ using EnvironmentalControlApplication.Interop.Messages;
 using EnvironmentalControlApplication.Interop.StatisticsMessages;
 using EnvironmentalControlApplication.Utilities;
 using EnvironmentalControlApplication.Utilities.Interfaces;
-using TobiiPeltemex.FrameworkAbstraction.Client;
-using TobiiPeltemex.FrameworkAbstraction.Client.Proxies;
-using TobiiPeltemex.SharedComponents.Localization;
+using TobiiDynavox.FrameworkAbstraction.Client;
+using TobiiDynavox.FrameworkAbstraction.Client.Proxies;
+using TobiiDynavox.SharedComponents.Localization;
 using VirtualRemote.Models.Interfaces;
 
 namespace EnvironmentalControlApplication.ViewModels
@@ -142,7 +142,7 @@ namespace EnvironmentalControlApplication.ViewModels
                 // Reads HostManager without a null check; ClickHandler evaluates it only after
                 // IsEyeTrackerAvailable has returned true, through short-circuit evaluation.
                 return HostManager.EyeTrackingHost.EngineType ==
-                       TobiiPeltemex.FrameworkAbstraction.Client.Proxies.EngineType.Eyex;
+                       TobiiDynavox.FrameworkAbstraction.Client.Proxies.EngineType.Eyex;
             }
         }
 
@@ -279,7 +279,7 @@ namespace EnvironmentalControlApplication.ViewModels
         /// </summary>
         /// <param name="args">Arguments to verify if we have eye-tracking or not</param>
         /// <param name="clickMethod">Method containing action to run on successful click.</param>
-        protected void ClickHandler(object args, Action clickMethod)
+        protected void ClickHandler(object args, System.Action clickMethod)
         {
             // Traced cases: a non-null args when an EyeX engine is available is ignored; a null
             // args with no tracker is ignored; every other combination runs clickMethod, for

@@ -22,10 +22,9 @@ using EnvironmentalControlApplication.Interop.StatisticsMessages;
 using EnvironmentalControlApplication.Utilities;
 using EnvironmentalControlApplication.ViewModels.Edit;
 using EnvironmentalControlApplication.ViewModels.Interfaces;
-using EnvironmentalControlApplication.ViewModels.Interfaces.Tutorial;
 using EnvironmentalControlApplication.ViewModels.Tutorial;
 using Tobii.HgbIRLibrary;
-using TobiiPeltemex.FrameworkAbstraction.Client.Proxies;
+using TobiiDynavox.FrameworkAbstraction.Client.Proxies;
 using VirtualRemote.Models;
 using VirtualRemote.Models.Enums;
 using VirtualRemote.Models.Interfaces;
@@ -247,7 +246,7 @@ namespace EnvironmentalControlApplication.ViewModels
         /// </summary>
         public async void Handle( UpdateButtonMessage updateMessage )
         {
-            if ( _currentMessage.RemoteButton.IsProgrammed == ButtonState.NotProgrammed && !IsInEditMode )
+            if ( _currentMessage.RemoteButton.IsProgrammed == ButtonState.Unprogrammed && !IsInEditMode )
             {
                 var message = new ButtonClickedMessage( _currentMessage.PadName, _currentMessage.PadPosition, _currentMessage.RemoteButton );
                 
@@ -343,7 +342,7 @@ namespace EnvironmentalControlApplication.ViewModels
                         // For example, a Fan's HeaterVentilatorRight pad goes to
                         // RightPadEditViewModel, while a TV's Right pad goes to
                         // VolumeChannelPadEditViewModel.
-                        if (message.PadName!=PadName.Right && message.PadName!=PadName.RightVolume)
+                        if (message.PadName!=PadName.VolumeChannel && message.PadName!=PadName.CableBoxVolume)
                         {
 					        var editRightMessage1 = new EditButtonMessage(remoteButton, RightPad.Name, PadPosition.Right, RightPad.GetButtonPosition(remoteButton.ButtonId));
 							EventAggregatorWrapper.PublishOnUIThread( new ChangePageMessage( typeof( RightPadEditViewModel ) ) );
@@ -374,7 +373,7 @@ namespace EnvironmentalControlApplication.ViewModels
                 // Preprogrammed buttons are rebuilt from the current remote's model index, the
                 // button's index and the device type number; other buttons use their stored
                 // signal. Select is deferred, so these signals are built only when enumerated.
-                var signals = message.Sequence.Select( button => button.ButtonType == ButtonType.Preprogrammed ? new HabeySignal( modelIndex, button.ButtonIndex, deviceTypeIndex ) : new HabeySignal(button.Signal) );
+                var signals = message.Sequence.Select( button => button.ButtonType == ButtonType.LibraryLearned ? new HabeySignal( modelIndex, button.ButtonIndex, deviceTypeIndex ) : new HabeySignal(button.Signal) );
                 await _remoteDeviceParams.HabeyIrClient.Send(signals);
             }
             catch ( Exception )
@@ -466,7 +465,7 @@ namespace EnvironmentalControlApplication.ViewModels
                 // so higher-priority dispatcher work is processed before it opens.
                 if ( !File.Exists( _remoteSerializer.DataFilePath ) )
                 {
-                    Action a = this.ShowWindow<TutorialIntroductionViewModel>;
+                    System.Action a = this.ShowWindow<TutorialIntroductionViewModel>;
                     System.Windows.Threading.Dispatcher.CurrentDispatcher.Invoke(a, System.Windows.Threading.DispatcherPriority.ApplicationIdle);
                 }
 
@@ -526,7 +525,7 @@ namespace EnvironmentalControlApplication.ViewModels
             
             switch ( buttonState )
             {
-                case ButtonState.NotProgrammed:
+                case ButtonState.Unprogrammed:
                 {
 					ProgramButton( remoteMessage );
                     break;
@@ -547,7 +546,7 @@ namespace EnvironmentalControlApplication.ViewModels
 
                     // Infinite-length buttons keep sending until a StopSendingMessage arrives.
                     // Neither call is awaited, so the handler returns at once.
-                    if ( button.SignalLength == SignalLength.Infinite )
+                    if ( button.SignalLength == SignalLength.Continuous )
                         _remoteDeviceParams.HabeyIrClient.SendContinuously( signalToSend );
                     else
                         _remoteDeviceParams.HabeyIrClient.Send( signalToSend );
@@ -648,42 +647,42 @@ namespace EnvironmentalControlApplication.ViewModels
        
         /// <summary>
         /// Every pad named for a type must exist in ButtonPads, or First throws. TV and any
-        /// unlisted type use Left, Middle and Right. STB and AC swap only the left pad, Other swaps
-        /// the middle and right pads, and Fan uses the three HeaterVentilator pads.
+        /// unlisted type use Number, Direction and VolumeChannel. Dvd and Audio swap only the left
+        /// pad, CableBox swaps the middle and right pads, and Unsupported uses the three generic pads.
         /// </summary>
         private void SetPadsForDevice( DeviceType deviceType )
         {
             switch ( deviceType )
             {
                 case DeviceType.TV:
-                    LeftPad = ButtonPads.First( p => p.Name == PadName.Left ) as Interfaces.IButtonPad;
-                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Middle ) as Interfaces.IButtonPad;
-                    RightPad = ButtonPads.First( p => p.Name == PadName.Right ) as Interfaces.IButtonPad;
+                    LeftPad = ButtonPads.First( p => p.Name == PadName.Number ) as Interfaces.IButtonPad;
+                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Direction ) as Interfaces.IButtonPad;
+                    RightPad = ButtonPads.First( p => p.Name == PadName.VolumeChannel ) as Interfaces.IButtonPad;
                     break;
-                case DeviceType.STB:
-                    LeftPad = ButtonPads.First( p => p.Name == PadName.Stb ) as Interfaces.IButtonPad;
-                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Middle ) as Interfaces.IButtonPad;
-                    RightPad = ButtonPads.First( p => p.Name == PadName.Right ) as Interfaces.IButtonPad;
+                case DeviceType.Dvd:
+                    LeftPad = ButtonPads.First( p => p.Name == PadName.PlayPause ) as Interfaces.IButtonPad;
+                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Direction ) as Interfaces.IButtonPad;
+                    RightPad = ButtonPads.First( p => p.Name == PadName.VolumeChannel ) as Interfaces.IButtonPad;
                     break;
-                case DeviceType.Other:
-                    LeftPad = ButtonPads.First( p => p.Name == PadName.Left ) as Interfaces.IButtonPad;
-                    MiddlePad = ButtonPads.First( p => p.Name == PadName.OtherMiddle ) as Interfaces.IButtonPad;
-                    RightPad = ButtonPads.First( p => p.Name == PadName.RightVolume ) as Interfaces.IButtonPad;
+                case DeviceType.CableBox:
+                    LeftPad = ButtonPads.First( p => p.Name == PadName.Number ) as Interfaces.IButtonPad;
+                    MiddlePad = ButtonPads.First( p => p.Name == PadName.CableBoxMiddle ) as Interfaces.IButtonPad;
+                    RightPad = ButtonPads.First( p => p.Name == PadName.CableBoxVolume ) as Interfaces.IButtonPad;
                     break;
-                case DeviceType.AC:
-                    LeftPad = ButtonPads.First( p => p.Name == PadName.VentilatorLeft ) as Interfaces.IButtonPad;
-                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Middle ) as Interfaces.IButtonPad;
-                    RightPad = ButtonPads.First( p => p.Name == PadName.Right ) as Interfaces.IButtonPad;
+                case DeviceType.Audio:
+                    LeftPad = ButtonPads.First( p => p.Name == PadName.PlayPauseStereo ) as Interfaces.IButtonPad;
+                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Direction ) as Interfaces.IButtonPad;
+                    RightPad = ButtonPads.First( p => p.Name == PadName.VolumeChannel ) as Interfaces.IButtonPad;
                     break;
-                case DeviceType.Fan:
-                    LeftPad = ButtonPads.First( p => p.Name == PadName.HeaterVentilatorLeft ) as Interfaces.IButtonPad;
-                    MiddlePad = ButtonPads.First( p => p.Name == PadName.HeaterVentilatorMiddle ) as Interfaces.IButtonPad;
-                    RightPad = ButtonPads.First( p => p.Name == PadName.HeaterVentilatorRight ) as Interfaces.IButtonPad;
+                case DeviceType.Unsupported:
+                    LeftPad = ButtonPads.First( p => p.Name == PadName.Generic1 ) as Interfaces.IButtonPad;
+                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Generic2 ) as Interfaces.IButtonPad;
+                    RightPad = ButtonPads.First( p => p.Name == PadName.Generic3 ) as Interfaces.IButtonPad;
                     break;
                 default:
-                    LeftPad = ButtonPads.First( p => p.Name == PadName.Left ) as Interfaces.IButtonPad;
-                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Middle ) as Interfaces.IButtonPad;
-                    RightPad = ButtonPads.First( p => p.Name == PadName.Right ) as Interfaces.IButtonPad;
+                    LeftPad = ButtonPads.First( p => p.Name == PadName.Number ) as Interfaces.IButtonPad;
+                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Direction ) as Interfaces.IButtonPad;
+                    RightPad = ButtonPads.First( p => p.Name == PadName.VolumeChannel ) as Interfaces.IButtonPad;
                     break;
             }
 

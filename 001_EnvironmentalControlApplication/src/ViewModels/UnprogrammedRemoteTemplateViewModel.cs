@@ -51,7 +51,7 @@ namespace EnvironmentalControlApplication.ViewModels
         }
         public void Dvd(object args)
         {
-             var name = new NameDeviceMessage(LocalResourceManager.GetTranslation("Dvd") + " " + NumberOfTypeInCollection(DeviceType.DVD), DeviceType.DVD, 0, false);
+             var name = new NameDeviceMessage(LocalResourceManager.GetTranslation("Dvd") + " " + NumberOfTypeInCollection(DeviceType.Dvd), DeviceType.Dvd, 0, false);
             EventAggregatorWrapper.PublishOnUIThread(new ChangePageMessage(typeof(RemoteDeviceViewModel)));
             EventAggregatorWrapper.PublishOnUIThread(name);
         }

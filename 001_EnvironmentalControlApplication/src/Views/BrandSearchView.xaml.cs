@@ -10,6 +10,7 @@ namespace EnvironmentalControlApplication.Views
     {
         public BrandSearchView()
         {
+            InitializeComponent();
         }
     }
 }

@@ -9,6 +9,7 @@ namespace EnvironmentalControlApplication.Views
     {
         public CreateNewRemoteView()
         {
+            InitializeComponent();
         }
     }
 }

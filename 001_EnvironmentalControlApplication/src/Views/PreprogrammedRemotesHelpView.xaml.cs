@@ -12,6 +12,7 @@ namespace EnvironmentalControlApplication.Views
     {
         public PreprogrammedRemotesHelpView()
         {
+            InitializeComponent();
         }
     }
 }

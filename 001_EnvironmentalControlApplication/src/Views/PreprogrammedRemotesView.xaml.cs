@@ -7,6 +7,7 @@ namespace EnvironmentalControlApplication.Views
     {
         public PreprogrammedRemotesView()
         {
+            InitializeComponent();
         }
     }
 }

@@ -11,6 +11,7 @@ namespace EnvironmentalControlApplication.Views
     {
         public UnprogrammedButtonPopUpView()
         {
+            InitializeComponent();
         }
     }
 }

@@ -28,7 +28,7 @@ namespace VirtualRemote.Models.Enums
         DirectionGhost4, Chup, Chdn, Info, Mute, Volup, Voldn, VolumeGhost1, VolumeGhost2, Rew, Play, KeyFf, Pgdn,
         Pause, Pgup, Subtitles, Shuffle, Stop, Record, PlayPauseGhost0, PlayPauseGhost1, PlayPauseGhost2, Menu, Guide,
         Exit, Generic1, Generic2, Generic3, Generic4, Generic5, Generic6, Generic7, Generic8, Generic9, Generic10,
-        Generic11, Generic12, IconButton
+        Generic11, Generic12, IconButton, None
     }
 
     public enum SignalLength

@@ -6,6 +6,7 @@ using TobiiDynavox.FrameworkAbstraction.Client;
 using TobiiDynavox.SharedComponents.Localization;
 using VirtualRemote.Models;
 using VirtualRemote.Models.Enums;
+using VirtualRemote.Models.Interfaces;
 
 #endregion
 
@@ -22,12 +23,12 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
 
         protected override List<IRemoteButton> GetCustomizedButtons()
         {
-            var guideButtonId = new ButtonId(PadButton.BuilInGuide);
-            var closeButtonId = new ButtonId(PadButton.BuilInClose);
-            var guide = new RemoteButton(guideButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var guideButtonId = new ButtonId(PadButton.Guide);
+            var closeButtonId = new ButtonId(PadButton.Exit);
+            var guide = new RemoteButton(guideButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             guide.IconName = "GuideIcon";
             guide.IconGeometry = GetIcon(guide.IconName);
-            var close = new RemoteButton(closeButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var close = new RemoteButton(closeButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             close.IconName = "CloseIcon";
             close.IconGeometry = GetIcon(close.IconName);
 

@@ -20,15 +20,15 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
 
         public override void CreateButtonSet()
         {
-            var upButtonId = new ButtonId(PadButton.UpButton);
-            var powerButtonId = new ButtonId(PadButton.PowerOffButton);
-            var leftButtonId = new ButtonId(PadButton.LeftButton);
-            var downButtonId = new ButtonId(PadButton.DownButton);
-            var okButtonId = new ButtonId(PadButton.OKButton);
-            var sourceButtonId = new ButtonId(PadButton.SourceButton);
-            var rightButtonId = new ButtonId(PadButton.RightButton);
+            var upButtonId = new ButtonId(PadButton.Up);
+            var powerButtonId = new ButtonId(PadButton.Power);
+            var leftButtonId = new ButtonId(PadButton.Left);
+            var downButtonId = new ButtonId(PadButton.Down);
+            var okButtonId = new ButtonId(PadButton.Ok);
+            var sourceButtonId = new ButtonId(PadButton.Input);
+            var rightButtonId = new ButtonId(PadButton.Right);
 
-            var powerButton = new RemoteButton(powerButtonId, ButtonType.Push, true, ButtonState.Normal, defaultSignalLength)
+            var powerButton = new RemoteButton(powerButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed, defaultSignalLength)
             {
                 IconName = IconNames.PowerIcon
             };
@@ -37,45 +37,45 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
 
             if (CurrentRemote.Brand.Equals("Panasonic", System.StringComparison.CurrentCultureIgnoreCase) && CurrentRemote.DeviceType == Tobii.HgbIRLibrary.DeviceType.TV)
             {
-                powerButton.SignalLength = SignalLength.TwoSeconds;
+                powerButton.SignalLength = SignalLength.ExtraLong;
             }
 
-            var sourceButton = new RemoteButton(sourceButtonId, ButtonType.Push, true, ButtonState.Normal, defaultSignalLength)
+            var sourceButton = new RemoteButton(sourceButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed, defaultSignalLength)
             {
                 IconName = IconNames.SourceIcon
             };
 
             sourceButton.IconGeometry = GetIcon(sourceButton.IconName);
 
-            var upButton = new RemoteButton(upButtonId, ButtonType.Push, true, ButtonState.Normal, defaultSignalLength)
+            var upButton = new RemoteButton(upButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed, defaultSignalLength)
             {
                 IconName = IconNames.ArrowUpRemoteIcon,                
             };
 
             upButton.IconGeometry = GetIcon(upButton.IconName);
 
-            var leftButton = new RemoteButton(leftButtonId, ButtonType.Push, true, ButtonState.Normal, defaultSignalLength)
+            var leftButton = new RemoteButton(leftButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed, defaultSignalLength)
             {
                 IconName = IconNames.ArrowLeftRemoteIcon,                
             };
 
             leftButton.IconGeometry = GetIcon(leftButton.IconName);
 
-            var rightButton = new RemoteButton(rightButtonId,ButtonType.Push, true, ButtonState.Normal, defaultSignalLength)
+            var rightButton = new RemoteButton(rightButtonId,ButtonType.SelfLearned, true, ButtonState.Unprogrammed, defaultSignalLength)
             {
                 IconName = IconNames.ArrowRightRemoteIcon,                
             };
 
             rightButton.IconGeometry = GetIcon(rightButton.IconName);
 
-            var downButton = new RemoteButton(downButtonId, ButtonType.Push, true, ButtonState.Normal, defaultSignalLength)
+            var downButton = new RemoteButton(downButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed, defaultSignalLength)
             {
                 IconName = IconNames.ArrowDownRemoteIcon,                
             };
 
             downButton.IconGeometry = GetIcon(downButton.IconName);
 
-            var okButton = new RemoteButton(okButtonId, ButtonType.Push, false, ButtonState.Normal, defaultSignalLength)
+            var okButton = new RemoteButton(okButtonId, ButtonType.SelfLearned, false, ButtonState.Unprogrammed, defaultSignalLength)
             {
                 Label = "OK"
             };

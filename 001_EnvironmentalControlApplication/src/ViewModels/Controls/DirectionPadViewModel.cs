@@ -17,16 +17,16 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             , TobiiDynavox.FrameworkAbstraction.Client.HostManager hostManager) :
                 base(eventAggregatorWrapper, resourceManager, remoteControllerCollection, hostManager)
         {
-            Name = PadName.DIRECTION;
+            Name = PadName.Direction;
         }
 
         protected override List<IRemoteButton> GetCustomizedButtons()
         {
-            ButtonId leftId = new ButtonId(PadButton.Left);
-            ButtonId rightId = new ButtonId(PadButton.Right);
-            ButtonId upId = new ButtonId(PadButton.Up);
-            ButtonId downId = new ButtonId(PadButton.Down);
-            ButtonId okId = new ButtonId(PadButton.Ok);
+            ButtonId leftId = new ButtonId(PadButton.DirectionGhost0);
+            ButtonId rightId = new ButtonId(PadButton.DirectionGhost1);
+            ButtonId upId = new ButtonId(PadButton.DirectionGhost2);
+            ButtonId downId = new ButtonId(PadButton.DirectionGhost3);
+            ButtonId okId = new ButtonId(PadButton.DirectionGhost4);
 
             IRemoteButton left = new RemoteButton(leftId);
             IRemoteButton right = new RemoteButton(rightId);

@@ -14,23 +14,23 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             , TobiiDynavox.FrameworkAbstraction.Client.HostManager hostManager) :
                 base(eventAggregatorWrapper, resourceManager, remoteControllerCollection, hostManager)
         {
-            Name = PadName.GENERAL;
+            Name = PadName.Generic1;
         }
 
         public override void CreateButtonSet()
         {
-            ButtonId oneId = new ButtonId(PadButton.Generic0);
-            ButtonId twoId = new ButtonId(PadButton.Generic1);
-            ButtonId threeId = new ButtonId(PadButton.Generic2);
-            ButtonId fourId = new ButtonId(PadButton.Generic3);
-            ButtonId fiveId = new ButtonId(PadButton.Generic4);
-            ButtonId sixId = new ButtonId(PadButton.Generic5);
-            ButtonId sevenId = new ButtonId(PadButton.Generic6);
-            ButtonId eightId = new ButtonId(PadButton.Generic7);
-            ButtonId nineId = new ButtonId(PadButton.Generic8);
-            ButtonId aId = new ButtonId(PadButton.Generic9);
-            ButtonId bId = new ButtonId(PadButton.Generic10);
-            ButtonId cId = new ButtonId(PadButton.Generic11);
+            ButtonId oneId = new ButtonId(PadButton.Generic1);
+            ButtonId twoId = new ButtonId(PadButton.Generic2);
+            ButtonId threeId = new ButtonId(PadButton.Generic3);
+            ButtonId fourId = new ButtonId(PadButton.Generic4);
+            ButtonId fiveId = new ButtonId(PadButton.Generic5);
+            ButtonId sixId = new ButtonId(PadButton.Generic6);
+            ButtonId sevenId = new ButtonId(PadButton.Generic7);
+            ButtonId eightId = new ButtonId(PadButton.Generic8);
+            ButtonId nineId = new ButtonId(PadButton.Generic9);
+            ButtonId aId = new ButtonId(PadButton.Generic10);
+            ButtonId bId = new ButtonId(PadButton.Generic11);
+            ButtonId cId = new ButtonId(PadButton.Generic12);
 
             IRemoteButton one = new RemoteButton(oneId);
             IRemoteButton two = new RemoteButton(twoId);

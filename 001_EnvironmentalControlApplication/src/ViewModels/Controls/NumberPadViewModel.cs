@@ -56,7 +56,7 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
                                 , TobiiDynavox.FrameworkAbstraction.Client.HostManager hostManager) :
                 base(eventAggregatorWrapper, resourceManager, remoteControllerCollection,hostManager)
         {
-            Name = PadName.NUMBER;
+            Name = PadName.Number;
             _clearId = new ButtonId(PadButton.Clear);
             _enterId = new ButtonId(PadButton.Enter);
             SequenceText = string.Empty;
@@ -66,16 +66,16 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
 
         public override void CreateButtonSet()
         {
-            ButtonId zeroId = new ButtonId(PadButton.Zero);
-            ButtonId oneId = new ButtonId(PadButton.One);
-            ButtonId twoId = new ButtonId(PadButton.Two);
-            ButtonId threeId = new ButtonId(PadButton.Three);
-            ButtonId fourId = new ButtonId(PadButton.Four);
-            ButtonId fiveId = new ButtonId(PadButton.Five);
-            ButtonId sixId = new ButtonId(PadButton.Six);
-            ButtonId sevenId = new ButtonId(PadButton.Seven);
-            ButtonId eightId = new ButtonId(PadButton.Eight);
-            ButtonId nineId = new ButtonId(PadButton.Nine);
+            ButtonId zeroId = new ButtonId(PadButton.Key1);
+            ButtonId oneId = new ButtonId(PadButton.Key2);
+            ButtonId twoId = new ButtonId(PadButton.Key3);
+            ButtonId threeId = new ButtonId(PadButton.Key4);
+            ButtonId fourId = new ButtonId(PadButton.Key5);
+            ButtonId fiveId = new ButtonId(PadButton.Key6);
+            ButtonId sixId = new ButtonId(PadButton.Key7);
+            ButtonId sevenId = new ButtonId(PadButton.Key8);
+            ButtonId eightId = new ButtonId(PadButton.Key9);
+            ButtonId nineId = new ButtonId(PadButton.Key0);
             ButtonId clearId = new ButtonId(PadButton.Clear);
             ButtonId enterId = new ButtonId(PadButton.Enter);
 
@@ -88,9 +88,9 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             IRemoteButton six = new RemoteButton(sixId);
             IRemoteButton seven = new RemoteButton(sevenId);
             IRemoteButton eight = new RemoteButton(eightId);
-            IRemoteButton clear = new RemoteButton(clearId, ButtonType.Standard, false, ButtonState.Programmed);
+            IRemoteButton clear = new RemoteButton(clearId, ButtonType.SelfLearned, false, ButtonState.Programmed);
             IRemoteButton nine = new RemoteButton(nineId);
-            IRemoteButton enter = new RemoteButton(enterId, ButtonType.Standard, false, ButtonState.Programmed);
+            IRemoteButton enter = new RemoteButton(enterId, ButtonType.SelfLearned, false, ButtonState.Programmed);
 
             CurrentRemote.AddButtons(Name, new List<IRemoteButton>());
             CurrentRemote.AddButton(Name,zero);

@@ -23,6 +23,8 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
 
         private const int WaitBeforeSending = 500;
 
+        protected const SignalLength defaultSignalLength = SignalLength.Normal;
+
         #endregion
 
         #region Fields

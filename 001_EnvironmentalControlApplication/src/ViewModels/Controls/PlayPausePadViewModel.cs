@@ -7,6 +7,7 @@ using TobiiDynavox.FrameworkAbstraction.Client;
 using TobiiDynavox.SharedComponents.Localization;
 using VirtualRemote.Models;
 using VirtualRemote.Models.Enums;
+using VirtualRemote.Models.Interfaces;
 
 #endregion
 
@@ -21,57 +22,57 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             HostManager hostManager)
             : base(eventAggregatorWrapper, resourceManager, remoteControllerCollection, hostManager)
         {
-            Name = PadName.PlayPauseAudioRemote;
+            Name = PadName.PlayPause;
         }
 
         #region Public Methods
 
         public override void CreateButtonSet()
         {
-            var rewindButtonId = new ButtonId(PadButton.MovieRewind);
-            var playButtonId = new ButtonId(PadButton.MoviePlay);
-            var forwardButtonId = new ButtonId(PadButton.MovieForward);
-            var previousButtonId = new ButtonId(PadButton.MovieSkipBack);
-            var stopButtonId = new ButtonId(PadButton.MovieStop);
-            var skipButtonId = new ButtonId(PadButton.MovieSkipForward);
-            var shuffleButtonId = new ButtonId(PadButton.AudioShuffle);
-            var pauseButtonId = new ButtonId(PadButton.MoviePause);
-            var subsButtonId = new ButtonId(PadButton.AudioSubs);
-            var repeatButtonId = new ButtonId(PadButton.AudioRecord);
+            var rewindButtonId = new ButtonId(PadButton.Rew);
+            var playButtonId = new ButtonId(PadButton.Play);
+            var forwardButtonId = new ButtonId(PadButton.KeyFf);
+            var previousButtonId = new ButtonId(PadButton.Pgdn);
+            var stopButtonId = new ButtonId(PadButton.Stop);
+            var skipButtonId = new ButtonId(PadButton.Pgup);
+            var shuffleButtonId = new ButtonId(PadButton.Shuffle);
+            var pauseButtonId = new ButtonId(PadButton.Pause);
+            var subsButtonId = new ButtonId(PadButton.Subtitles);
+            var repeatButtonId = new ButtonId(PadButton.Record);
 
-            var empty1ButtonId = new ButtonId(PadButton.AudioRepeat);
-            var empty2ButtonId = new ButtonId(PadButton.AudioFMTune);
+            var empty1ButtonId = new ButtonId(PadButton.PlayPauseGhost0);
+            var empty2ButtonId = new ButtonId(PadButton.PlayPauseGhost1);
 
-            var rewindButton = new RemoteButton(rewindButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var rewindButton = new RemoteButton(rewindButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             rewindButton.IconName = "RewindIcon";
             rewindButton.IconGeometry = GetIcon(rewindButton.IconName);
-            var playButton = new RemoteButton(playButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var playButton = new RemoteButton(playButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             playButton.IconName = "PlayIcon";
             playButton.IconGeometry = GetIcon(playButton.IconName);
-            var forwardButton = new RemoteButton(forwardButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var forwardButton = new RemoteButton(forwardButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             forwardButton.IconName = "ForwardIcon";
             forwardButton.IconGeometry = GetIcon(forwardButton.IconName);
 
-            var backButton = new RemoteButton(previousButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var backButton = new RemoteButton(previousButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             backButton.IconName = "SkipBackIcon";
             backButton.IconGeometry = GetIcon(backButton.IconName);
-            var pauseButton = new RemoteButton(pauseButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var pauseButton = new RemoteButton(pauseButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             pauseButton.IconName = "PauseIcon";
             pauseButton.IconGeometry = GetIcon(pauseButton.IconName);
-            var skipButton = new RemoteButton(skipButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var skipButton = new RemoteButton(skipButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             skipButton.IconName = "SkipForwardIcon";
             skipButton.IconGeometry = GetIcon(skipButton.IconName);
 
-            var subsButton = new RemoteButton(subsButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var subsButton = new RemoteButton(subsButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             subsButton.IconName = "SubsIcon";
             subsButton.IconGeometry = GetIcon(subsButton.IconName);
-            var shuffleButton = new RemoteButton(shuffleButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var shuffleButton = new RemoteButton(shuffleButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             shuffleButton.IconName = "ShuffleIcon";
             shuffleButton.IconGeometry = GetIcon(shuffleButton.IconName);
-            var stopButton = new RemoteButton(stopButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var stopButton = new RemoteButton(stopButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             stopButton.IconName = "StopIcon";
             stopButton.IconGeometry = GetIcon(stopButton.IconName);
-            var recordButton = new RemoteButton(repeatButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var recordButton = new RemoteButton(repeatButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             recordButton.IconName = "RecordIcon";
             recordButton.IconGeometry = GetIcon(recordButton.IconName);
 
@@ -87,8 +88,8 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             CurrentRemote.AddButton(Name, recordButton);
             CurrentRemote.AddButton(Name, subsButton);
 
-            CurrentRemote.AddButton(Name, new RemoteButton(empty1ButtonId, ButtonType.Fixed, false, ButtonState.Normal));
-            CurrentRemote.AddButton(Name, new RemoteButton(empty2ButtonId, ButtonType.Fixed, false, ButtonState.Normal));
+            CurrentRemote.AddButton(Name, new RemoteButton(empty1ButtonId, ButtonType.SelfLearned, false, ButtonState.Unprogrammed));
+            CurrentRemote.AddButton(Name, new RemoteButton(empty2ButtonId, ButtonType.SelfLearned, false, ButtonState.Unprogrammed));
             Buttons = new ObservableCollection<IRemoteButton>(CurrentRemote.Buttons[Name]);
         }
 

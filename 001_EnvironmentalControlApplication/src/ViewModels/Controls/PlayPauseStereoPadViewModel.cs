@@ -7,6 +7,7 @@ using TobiiDynavox.FrameworkAbstraction.Client;
 using TobiiDynavox.SharedComponents.Localization;
 using VirtualRemote.Models;
 using VirtualRemote.Models.Enums;
+using VirtualRemote.Models.Interfaces;
 
 #endregion
 
@@ -20,55 +21,55 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             HostManager hostManager)
             : base(eventAggregatorWrapper, resourceManager, remoteControllerCollection, hostManager)
         {
-            Name = PadName.PlayPauseStereoAudioRemote;
+            Name = PadName.PlayPauseStereo;
         }
 
         #region Public Methods
 
         public override void CreateButtonSet()
         {
-            var rewindButtonId = new ButtonId(PadButton.MovieRewind);
-            var playButtonId = new ButtonId(PadButton.MoviePlay);
-            var forwardButtonId = new ButtonId(PadButton.MovieForward);
-            var previousButtonId = new ButtonId(PadButton.MovieSkipBack);
-            var stopButtonId = new ButtonId(PadButton.MovieStop);
-            var skipButtonId = new ButtonId(PadButton.MovieSkipForward);
-            var shuffleButtonId = new ButtonId(PadButton.StereoShuffle);
-            var pauseButtonId = new ButtonId(PadButton.MoviePause);
-            var repeatButtonId = new ButtonId(PadButton.StereoRecord);
+            var rewindButtonId = new ButtonId(PadButton.Rew);
+            var playButtonId = new ButtonId(PadButton.Play);
+            var forwardButtonId = new ButtonId(PadButton.KeyFf);
+            var previousButtonId = new ButtonId(PadButton.Pgdn);
+            var stopButtonId = new ButtonId(PadButton.Stop);
+            var skipButtonId = new ButtonId(PadButton.Pgup);
+            var shuffleButtonId = new ButtonId(PadButton.Shuffle);
+            var pauseButtonId = new ButtonId(PadButton.Pause);
+            var repeatButtonId = new ButtonId(PadButton.Record);
 
-            var empty1ButtonId = new ButtonId(PadButton.StereoRepeat);
-            var empty2ButtonId = new ButtonId(PadButton.StereoFMTune);
-            var empty3ButtonId = new ButtonId(PadButton.StereoTune);
+            var empty1ButtonId = new ButtonId(PadButton.PlayPauseGhost0);
+            var empty2ButtonId = new ButtonId(PadButton.PlayPauseGhost1);
+            var empty3ButtonId = new ButtonId(PadButton.PlayPauseGhost2);
 
 
-            var rewindButton = new RemoteButton(rewindButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var rewindButton = new RemoteButton(rewindButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             rewindButton.IconName = "RewindIcon";
             rewindButton.IconGeometry = GetIcon(rewindButton.IconName);
-            var playButton = new RemoteButton(playButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var playButton = new RemoteButton(playButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             playButton.IconName = "PlayIcon";
             playButton.IconGeometry = GetIcon(playButton.IconName);
-            var forwardButton = new RemoteButton(forwardButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var forwardButton = new RemoteButton(forwardButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             forwardButton.IconName = "ForwardIcon";
             forwardButton.IconGeometry = GetIcon(forwardButton.IconName);
 
-            var backButton = new RemoteButton(previousButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var backButton = new RemoteButton(previousButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             backButton.IconName = "SkipBackIcon";
             backButton.IconGeometry = GetIcon(backButton.IconName);
-            var pauseButton = new RemoteButton(pauseButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var pauseButton = new RemoteButton(pauseButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             pauseButton.IconName = "PauseIcon";
             pauseButton.IconGeometry = GetIcon(pauseButton.IconName);
-            var skipButton = new RemoteButton(skipButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var skipButton = new RemoteButton(skipButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             skipButton.IconName = "SkipForwardIcon";
             skipButton.IconGeometry = GetIcon(skipButton.IconName);
 
-            var shuffleButton = new RemoteButton(shuffleButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var shuffleButton = new RemoteButton(shuffleButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             shuffleButton.IconName = "ShuffleIcon";
             shuffleButton.IconGeometry = GetIcon(shuffleButton.IconName);
-            var stopButton = new RemoteButton(stopButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var stopButton = new RemoteButton(stopButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             stopButton.IconName = "StopIcon";
             stopButton.IconGeometry = GetIcon(stopButton.IconName);
-            var repeatButton = new RemoteButton(repeatButtonId, ButtonType.Fixed, true, ButtonState.Normal);
+            var repeatButton = new RemoteButton(repeatButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             repeatButton.IconName = "RecordIcon";
             repeatButton.IconGeometry = GetIcon(repeatButton.IconName);
 
@@ -82,9 +83,9 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             CurrentRemote.AddButton(Name, shuffleButton);
             CurrentRemote.AddButton(Name, pauseButton);
             CurrentRemote.AddButton(Name, repeatButton);
-            CurrentRemote.AddButton(Name, new RemoteButton(empty1ButtonId, ButtonType.Fixed, false, ButtonState.Normal));
-            CurrentRemote.AddButton(Name, new RemoteButton(empty2ButtonId, ButtonType.Fixed, false, ButtonState.Normal));
-            CurrentRemote.AddButton(Name, new RemoteButton(empty3ButtonId, ButtonType.Fixed, false, ButtonState.Normal));
+            CurrentRemote.AddButton(Name, new RemoteButton(empty1ButtonId, ButtonType.SelfLearned, false, ButtonState.Unprogrammed));
+            CurrentRemote.AddButton(Name, new RemoteButton(empty2ButtonId, ButtonType.SelfLearned, false, ButtonState.Unprogrammed));
+            CurrentRemote.AddButton(Name, new RemoteButton(empty3ButtonId, ButtonType.SelfLearned, false, ButtonState.Unprogrammed));
             Buttons = new ObservableCollection<IRemoteButton>(CurrentRemote.Buttons[Name]);
         }
 

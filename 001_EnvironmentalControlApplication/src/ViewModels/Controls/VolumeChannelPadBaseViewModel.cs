@@ -8,12 +8,10 @@ using VirtualRemote.Models;
 using VirtualRemote.Models.Enums;
 using VirtualRemote.Models.Interfaces;
 using EnvironmentalControlApplication.Utilities;
-using VirtualRemote.Interfaces;
 using TobiiDynavox.FrameworkAbstraction.Client;
 using EnvironmentalControlApplication.Interop.Messages;
 using TobiiDynavox.FrameworkAbstraction.Client.Proxies;
 using TobiiDynavox.SharedComponents.DataManagement;
-using VirtualRemote.Misc;
 
 namespace EnvironmentalControlApplication.ViewModels.Controls
 {
@@ -31,7 +29,7 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
 
         public IRemoteButton Chup
         {
-            get { return CurrentRemote.GetButton(Name, new ButtonId(PadButton.SID_CHAN_UP)); }
+            get { return CurrentRemote.GetButton(Name, new ButtonId(PadButton.Chup)); }
             set
             {
                 CurrentRemote.SetButton(Name, value);
@@ -42,7 +40,7 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
 
         public IRemoteButton Chdn
         {
-            get { return CurrentRemote.GetButton(Name, new ButtonId(PadButton.SID_CHAN_DOWN)); }
+            get { return CurrentRemote.GetButton(Name, new ButtonId(PadButton.Chdn)); }
             set
             {
                 CurrentRemote.SetButton(Name, value);
@@ -53,7 +51,7 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
 
         public IRemoteButton Volup
         {
-            get { return CurrentRemote.GetButton(Name, new ButtonId(PadButton.VOLUME_UP)); }
+            get { return CurrentRemote.GetButton(Name, new ButtonId(PadButton.Volup)); }
             set
             {
                 CurrentRemote.SetButton(Name, value);
@@ -64,7 +62,7 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
 
         public IRemoteButton Voldn
         {
-            get { return CurrentRemote.GetButton(Name, new ButtonId(PadButton.VOLUME_DOWN)); }
+            get { return CurrentRemote.GetButton(Name, new ButtonId(PadButton.Voldn)); }
             set
             {
                 CurrentRemote.SetButton(Name, value);
@@ -75,12 +73,12 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
 
         public ButtonState ChannelButtonState
         {
-            get { return (Chup.IsProgrammed == ButtonState.Programmed && Chdn.IsProgrammed == ButtonState.Programmed) ? ButtonState.Programmed : ButtonState.NotProgrammed; }
+            get { return (Chup.IsProgrammed == ButtonState.Programmed && Chdn.IsProgrammed == ButtonState.Programmed) ? ButtonState.Programmed : ButtonState.Unprogrammed; }
         }
 
         public ButtonState VolumeButtonState
         {
-            get { return (Voldn.IsProgrammed == ButtonState.Programmed && Volup.IsProgrammed == ButtonState.Programmed) ? ButtonState.Programmed : ButtonState.NotProgrammed; }
+            get { return (Voldn.IsProgrammed == ButtonState.Programmed && Volup.IsProgrammed == ButtonState.Programmed) ? ButtonState.Programmed : ButtonState.Unprogrammed; }
         }
 
         public override void ButtonClicked(object sender)
@@ -89,7 +87,7 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             if (IsBarButton(button) && 
                 button.IsProgrammed == ButtonState.Programmed &&
                 !RemoteAppBaseViewModel.IsInEditMode && 
-                button.SignalLength == SignalLength.ContinuousRepeat)
+                button.SignalLength == SignalLength.Continuous)
             {
                 return;
             }
@@ -99,47 +97,47 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
 
         public override void CreateButtonSet()
         {
-            var chup = new ButtonId(PadButton.SID_CHAN_UP);
-            var chdn = new ButtonId(PadButton.SID_CHAN_DOWN);
-            var volup = new ButtonId(PadButton.VOLUME_UP);
-            var voldn = new ButtonId(PadButton.VOLUME_DOWN);
-            var info = new ButtonId(PadButton.INFO);
-            var mute = new ButtonId(PadButton.MUTE);
+            var chup = new ButtonId(PadButton.Chup);
+            var chdn = new ButtonId(PadButton.Chdn);
+            var volup = new ButtonId(PadButton.Volup);
+            var voldn = new ButtonId(PadButton.Voldn);
+            var info = new ButtonId(PadButton.Info);
+            var mute = new ButtonId(PadButton.Mute);
 
             // Create buttons
-            var chupButton = new RemoteButton(chup, ButtonType.Button, true, ButtonState.NotProgrammed, SignalLength.Normal)
+            var chupButton = new RemoteButton(chup, ButtonType.SelfLearned, true, ButtonState.Unprogrammed, SignalLength.Normal)
             {
                 IconName = "ArrowUpRemoteIcon",
                 IconGeometry = GetIcon("ArrowUpRemoteIcon")
             };
 
-            var chdnButton = new RemoteButton(chdn, ButtonType.Button, true, ButtonState.NotProgrammed, SignalLength.Normal)
+            var chdnButton = new RemoteButton(chdn, ButtonType.SelfLearned, true, ButtonState.Unprogrammed, SignalLength.Normal)
             {
                 IconName = "ArrowDownRemoteIcon",
                 IconGeometry = GetIcon("ArrowDownRemoteIcon")
             };
 
-            var volupButton = new RemoteButton(volup, ButtonType.Button, true, ButtonState.NotProgrammed, SignalLength.Normal)
+            var volupButton = new RemoteButton(volup, ButtonType.SelfLearned, true, ButtonState.Unprogrammed, SignalLength.Normal)
             {
                 IconName = "ArrowUpRemoteIcon",
                 IconGeometry = GetIcon("ArrowUpRemoteIcon"),
-                SignalLength = SignalLength.ContinuousRepeat
+                SignalLength = SignalLength.Continuous
             };
 
-            var voldnButton = new RemoteButton(voldn, ButtonType.Button, true, ButtonState.NotProgrammed, SignalLength.Normal)
+            var voldnButton = new RemoteButton(voldn, ButtonType.SelfLearned, true, ButtonState.Unprogrammed, SignalLength.Normal)
             {
                 IconName = "ArrowDownRemoteIcon",
                 IconGeometry = GetIcon("ArrowDownRemoteIcon"),
-                SignalLength = SignalLength.ContinuousRepeat
+                SignalLength = SignalLength.Continuous
             };
 
-            var infoButton = new RemoteButton(info, ButtonType.Button, true, ButtonState.NotProgrammed, SignalLength.Normal)
+            var infoButton = new RemoteButton(info, ButtonType.SelfLearned, true, ButtonState.Unprogrammed, SignalLength.Normal)
             {
                 IconName = "InfoIcon",
                 IconGeometry = GetIcon("InfoIcon")
             };
 
-            var muteButton = new RemoteButton(mute, ButtonType.Button, true, ButtonState.NotProgrammed, SignalLength.Normal)
+            var muteButton = new RemoteButton(mute, ButtonType.SelfLearned, true, ButtonState.Unprogrammed, SignalLength.Normal)
             {
                 IconName = "MuteIcon",
                 IconGeometry = GetIcon("MuteIcon")
@@ -220,8 +218,8 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
 
         protected override void UpdateButtonsImpl()
         {
-            var info = new ButtonId(PadButton.INFO);
-            var mute = new ButtonId(PadButton.MUTE);
+            var info = new ButtonId(PadButton.Info);
+            var mute = new ButtonId(PadButton.Mute);
 
             var buttons = new List<IRemoteButton>();
             buttons.Add(CurrentRemote.GetButton(Name, info));
@@ -245,10 +243,10 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
 
         private void UpdateBarButtons()
         {
-            Chup = CurrentRemote.GetButton(Name, new ButtonId(PadButton.SID_CHAN_UP));
-            Chdn = CurrentRemote.GetButton(Name, new ButtonId(PadButton.SID_CHAN_DOWN));
-            Volup = CurrentRemote.GetButton(Name, new ButtonId(PadButton.VOLUME_UP));
-            Voldn = CurrentRemote.GetButton(Name, new ButtonId(PadButton.VOLUME_DOWN));
+            Chup = CurrentRemote.GetButton(Name, new ButtonId(PadButton.Chup));
+            Chdn = CurrentRemote.GetButton(Name, new ButtonId(PadButton.Chdn));
+            Volup = CurrentRemote.GetButton(Name, new ButtonId(PadButton.Volup));
+            Voldn = CurrentRemote.GetButton(Name, new ButtonId(PadButton.Voldn));
         }
 
         private bool IsBarButton(IRemoteButton button)

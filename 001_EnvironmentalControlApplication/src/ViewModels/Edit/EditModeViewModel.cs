@@ -29,9 +29,9 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
             _leftEditPad = ViewModelInstanceFactory.GetViewModel<IButtonPad>("numberPad");
             _middleEditPad = ViewModelInstanceFactory.GetViewModel<IButtonPad>("directionPad");
             _rightEditPad = ViewModelInstanceFactory.GetViewModel<IButtonPad>("volumeChannelPad");
-            LeftEditPad.PadPosition = PadPosition.LeftRemotePad;
-            MiddleEditPad.PadPosition = PadPosition.MiddleRemotePad;
-            RightEditPad.PadPosition = PadPosition.RightRemotePad;
+            LeftEditPad.PadPosition = PadPosition.Left;
+            MiddleEditPad.PadPosition = PadPosition.Middle;
+            RightEditPad.PadPosition = PadPosition.Right;
 
             var playPausePad = ViewModelInstanceFactory.GetViewModel<IButtonPad>("playPausePad");
             var playPauseStereoPad = ViewModelInstanceFactory.GetViewModel<IButtonPad>("playPauseStereoPad");
@@ -40,9 +40,9 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
             var hvacPad = ViewModelInstanceFactory.GetViewModel<IButtonPad>("genericPad");
             var cableBoxPad = ViewModelInstanceFactory.GetViewModel<IButtonPad>("cableBoxPad");
             var cableBoxVolumePad = ViewModelInstanceFactory.GetViewModel<IButtonPad>("cableBoxVolumePad");
-            genericPad.Name = PadName.GenericPad;
-            fanLightPad.Name = PadName.FanLightPad;
-            hvacPad.Name = PadName.HvacPad;
+            genericPad.Name = PadName.Generic1;
+            fanLightPad.Name = PadName.Generic2;
+            hvacPad.Name = PadName.Generic3;
 
             _editNavigationBar = ViewModelInstanceFactory.GetViewModel<IEditNavigationBarViewModel>("editNavBar");
             ButtonEditPads = new List<IButtonPad>();
@@ -176,41 +176,41 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
         {
             switch (deviceType)
             {
-                case DeviceType.TvRemote:
-                    LeftEditPad = ButtonEditPads.First(p => p.Name == PadName.LeftRemotePad);
-                    MiddleEditPad = ButtonEditPads.First(p => p.Name == PadName.MiddleRemotePad);
-                    RightEditPad = ButtonEditPads.First(p => p.Name == PadName.RightRemotePad);
+                case DeviceType.TV:
+                    LeftEditPad = ButtonEditPads.First(p => p.Name == PadName.Number);
+                    MiddleEditPad = ButtonEditPads.First(p => p.Name == PadName.Direction);
+                    RightEditPad = ButtonEditPads.First(p => p.Name == PadName.VolumeChannel);
                     break;
-                case DeviceType.BluRayRemote:
-                    LeftEditPad = ButtonEditPads.First(p => p.Name == PadName.PlayPausePad);
-                    MiddleEditPad = ButtonEditPads.First(p => p.Name == PadName.MiddleRemotePad);
-                    RightEditPad = ButtonEditPads.First(p => p.Name == PadName.RightRemotePad);
+                case DeviceType.Dvd:
+                    LeftEditPad = ButtonEditPads.First(p => p.Name == PadName.PlayPause);
+                    MiddleEditPad = ButtonEditPads.First(p => p.Name == PadName.Direction);
+                    RightEditPad = ButtonEditPads.First(p => p.Name == PadName.VolumeChannel);
                     break;
-                case DeviceType.CableBoxRemote:
-                    LeftEditPad = ButtonEditPads.First(p => p.Name == PadName.LeftRemotePad);
-                    MiddleEditPad = ButtonEditPads.First(p => p.Name == PadName.CableBoxPad);
-                    RightEditPad = ButtonEditPads.First(p => p.Name == PadName.CableBoxVolumePad);
+                case DeviceType.CableBox:
+                    LeftEditPad = ButtonEditPads.First(p => p.Name == PadName.Number);
+                    MiddleEditPad = ButtonEditPads.First(p => p.Name == PadName.CableBoxMiddle);
+                    RightEditPad = ButtonEditPads.First(p => p.Name == PadName.CableBoxVolume);
                     break;
-                case DeviceType.StereoRemote:
-                    LeftEditPad = ButtonEditPads.First(p => p.Name == PadName.PlayPauseStereoPad);
-                    MiddleEditPad = ButtonEditPads.First(p => p.Name == PadName.MiddleRemotePad);
-                    RightEditPad = ButtonEditPads.First(p => p.Name == PadName.RightRemotePad);
+                case DeviceType.Audio:
+                    LeftEditPad = ButtonEditPads.First(p => p.Name == PadName.PlayPauseStereo);
+                    MiddleEditPad = ButtonEditPads.First(p => p.Name == PadName.Direction);
+                    RightEditPad = ButtonEditPads.First(p => p.Name == PadName.VolumeChannel);
                     break;
-                case DeviceType.HvacRemote:
-                    LeftEditPad = ButtonEditPads.First(p => p.Name == PadName.GenericPad);
-                    MiddleEditPad = ButtonEditPads.First(p => p.Name == PadName.FanLightPad);
-                    RightEditPad = ButtonEditPads.First(p => p.Name == PadName.HvacPad);
+                case DeviceType.Unsupported:
+                    LeftEditPad = ButtonEditPads.First(p => p.Name == PadName.Generic1);
+                    MiddleEditPad = ButtonEditPads.First(p => p.Name == PadName.Generic2);
+                    RightEditPad = ButtonEditPads.First(p => p.Name == PadName.Generic3);
                     break;
                 default:
-                    LeftEditPad = ButtonEditPads.First(p => p.Name == PadName.LeftRemotePad);
-                    MiddleEditPad = ButtonEditPads.First(p => p.Name == PadName.MiddleRemotePad);
-                    RightEditPad = ButtonEditPads.First(p => p.Name == PadName.RightRemotePad);
+                    LeftEditPad = ButtonEditPads.First(p => p.Name == PadName.Number);
+                    MiddleEditPad = ButtonEditPads.First(p => p.Name == PadName.Direction);
+                    RightEditPad = ButtonEditPads.First(p => p.Name == PadName.VolumeChannel);
                     break;
             }
 
-            LeftEditPad.PadPosition = PadPosition.LeftRemotePad;
-            MiddleEditPad.PadPosition = PadPosition.MiddleRemotePad;
-            RightEditPad.PadPosition = PadPosition.RightRemotePad;
+            LeftEditPad.PadPosition = PadPosition.Left;
+            MiddleEditPad.PadPosition = PadPosition.Middle;
+            RightEditPad.PadPosition = PadPosition.Right;
 
             CurrentEditButtonPads.Clear();
             CurrentEditButtonPads.Add(LeftEditPad);

@@ -7,10 +7,9 @@ using EnvironmentalControlApplication.Interop;
 using EnvironmentalControlApplication.Interop.Messages;
 using EnvironmentalControlApplication.ViewModels.Edit.Interfaces;
 using EnvironmentalControlApplication.ViewModels.Interfaces;
-using EnvironmentalControlApplication.ViewModels.Source;
-using ZalreRia.FrameworkAbstraction.Client;
-using ZalreRia.FrameworkAbstraction.Client.Proxies;
-using ZalreRia.SharedComponents.Localization;
+using TobiiDynavox.FrameworkAbstraction.Client;
+using TobiiDynavox.FrameworkAbstraction.Client.Proxies;
+using TobiiDynavox.SharedComponents.Localization;
 using VirtualRemote.Models.Interfaces;
 
 namespace EnvironmentalControlApplication.ViewModels.Edit

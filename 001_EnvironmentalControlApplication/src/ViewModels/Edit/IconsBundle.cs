@@ -6,7 +6,7 @@ using System.Windows.Media;
 using VirtualRemote.Models;
 using VirtualRemote.Models.Enums;
 using EnvironmentalControlApplication.ViewModels.Edit.Interfaces;
-using ZalreRia.SharedComponents.Localization;
+using TobiiDynavox.SharedComponents.Localization;
 
 namespace EnvironmentalControlApplication.ViewModels.Edit
 {
@@ -65,11 +65,11 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
             buttonsList.Add(new Tuple<string, string>("VolumeUpIcon", _localizedResourceManager.GetTranslation("Icon.VolumeUp")));
             buttonsList.Add(new Tuple<string, string>("VolumeDownIcon", _localizedResourceManager.GetTranslation("Icon.VolumeDown")));
 
-            var emptyButtonId = new ButtonId(PadButton.Empty);
+            var emptyButtonId = new ButtonId(PadButton.IconButton);
 
             foreach (var buttonListing in buttonsList)
             {
-                var button = new IconButton(emptyButtonId, ButtonType.Push, true, ButtonState.Default);
+                var button = new IconButton(emptyButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
                 button.IconName = buttonListing.Item1;
                 button.IconGeometry = (Geometry)dictionary[buttonListing.Item1];
                 button.Label = buttonListing.Item2;
@@ -77,7 +77,7 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
                 iconButtons.Add(button);
             }
 
-            var emptyButton = new IconButton(emptyButtonId, ButtonType.Push, false, ButtonState.Default);
+            var emptyButton = new IconButton(emptyButtonId, ButtonType.SelfLearned, false, ButtonState.Unprogrammed);
             emptyButton.Label = string.Empty;
             iconButtons.Add(emptyButton);
             iconButtons.Add(emptyButton);

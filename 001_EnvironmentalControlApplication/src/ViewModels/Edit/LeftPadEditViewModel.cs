@@ -27,51 +27,51 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
         {
             get
             {
-                bool isEnterOrClearOnLeftPad = ((EditButtonMessage.PadName == PadName.LeftRemotePad) &&
+                bool isEnterOrClearOnLeftPad = ((EditButtonMessage.PadName == PadName.Number) &&
                                                 ((RemoteButton.ButtonId.Id == "Enter") || RemoteButton.ButtonId.Id == "Clear"));
 
-                return ((EditButtonMessage.PadName != PadName.LeftRemotePad) || isEnterOrClearOnLeftPad);
+                return ((EditButtonMessage.PadName != PadName.Number) || isEnterOrClearOnLeftPad);
             }
         }
 
         public override bool IsChangeIconTextVisible
         {
-            get { return (EditButtonMessage.PadName != PadName.LeftRemotePad) && base.IsChangeIconTextVisible; }
+            get { return (EditButtonMessage.PadName != PadName.Number) && base.IsChangeIconTextVisible; }
         }
 
         public override bool IsFirstRowTextVisible
         {
-            get { return (EditButtonMessage.PadName != PadName.LeftRemotePad) && base.IsFirstRowTextVisible; }
+            get { return (EditButtonMessage.PadName != PadName.Number) && base.IsFirstRowTextVisible; }
         }
 
         public override bool IsOtherRowsTextVisible
         {
-            get { return (EditButtonMessage.PadName != PadName.LeftRemotePad) && base.IsOtherRowsTextVisible; }
+            get { return (EditButtonMessage.PadName != PadName.Number) && base.IsOtherRowsTextVisible; }
         }
 
         public override bool IsDeleteVisible
         {
-            get { return (EditButtonMessage.PadName != PadName.LeftRemotePad) && base.IsDeleteVisible; }
+            get { return (EditButtonMessage.PadName != PadName.Number) && base.IsDeleteVisible; }
         }
 
         public override int ProgramButtonRow
         {
-            get { return ((EditButtonMessage.PadName == PadName.LeftRemotePad) ? Row : base.ProgramButtonRow); }
+            get { return ((EditButtonMessage.PadName == PadName.Number) ? Row : base.ProgramButtonRow); }
         }
 
         public override int ProgramButtonColumn
         {
-            get { return ((EditButtonMessage.PadName == PadName.LeftRemotePad) ? Column + 3 : base.ProgramButtonColumn); }
+            get { return ((EditButtonMessage.PadName == PadName.Number) ? Column + 3 : base.ProgramButtonColumn); }
         }
 
         public override int NewSignalButtonRow
         {
-            get { return ((EditButtonMessage.PadName == PadName.LeftRemotePad) ? Row : base.NewSignalButtonRow); }
+            get { return ((EditButtonMessage.PadName == PadName.Number) ? Row : base.NewSignalButtonRow); }
         }
 
         public override int NewSignalButtonColumn
         {
-            get { return ((EditButtonMessage.PadName == PadName.LeftRemotePad) ? Column + 3 : base.NewSignalButtonColumn); }
+            get { return ((EditButtonMessage.PadName == PadName.Number) ? Column + 3 : base.NewSignalButtonColumn); }
         }
     }
 }

@@ -255,7 +255,7 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
             {
                 bool isProgrammed = RemoteButton.IsProgrammed == ButtonState.Programmed;
                 bool isEmpty = string.IsNullOrWhiteSpace(RemoteButton.Label) && !RemoteButton.HasIcon;
-                bool isMainPad = _padName == PadName.Main;
+                bool isMainPad = _padName == PadName.Number;
                 
                 return isProgrammed && !isEmpty && !isMainPad;
             }
@@ -281,7 +281,7 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
         {
             get
             {
-                var isEnterOrClearButton = _padName == PadName.Main &&
+                var isEnterOrClearButton = _padName == PadName.Number &&
                                            (_button.ButtonId.Id == "Enter" ||
                                             _button.ButtonId.Id == "Clear");
                 return RemoteButton.IsProgrammed == ButtonState.Programmed && !isEnterOrClearButton ? true : false;
@@ -303,7 +303,7 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
             get
             {
                 bool isEmpty = string.IsNullOrWhiteSpace(RemoteButton.Label) && !RemoteButton.HasIcon;
-                var isEnterOrClearButton = _padName == PadName.Main &&
+                var isEnterOrClearButton = _padName == PadName.Number &&
                                            (_button.ButtonId.Id == "Enter" ||
                                             _button.ButtonId.Id == "Clear");
                 return !isEmpty && !isEnterOrClearButton;
@@ -331,20 +331,20 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
         public void ClearButton(object args)
         {
             var button = CurrentRemote.GetButton(_padName, _button.ButtonId);
-            button.IsProgrammed = ButtonState.Disabled;
-            button.ButtonType = ButtonType.Static;
+            button.IsProgrammed = ButtonState.Unprogrammed;
+            button.ButtonType = ButtonType.SelfLearned;
             button.ButtonIndex = 0;
             button.Signal = string.Empty;
             button.SignalRemoved = true;
-            if (CurrentRemote.Brand.Equals("Panasonic", System.StringComparison.CurrentCultureIgnoreCase) && CurrentRemote.DeviceType == Tobii.HgbIRLibrary.DeviceType.FullyCustomized)
+            if (CurrentRemote.Brand.Equals("Panasonic", System.StringComparison.CurrentCultureIgnoreCase) && CurrentRemote.DeviceType == Tobii.HgbIRLibrary.DeviceType.TV)
             {
-                button.SignalLength = VirtualRemote.Models.Enums.SignalLength.ExtraLong2000ms;
+                button.SignalLength = VirtualRemote.Models.Enums.SignalLength.ExtraLong;
             }
             else
             {
-                button.SignalLength = VirtualRemote.Models.Enums.SignalLength.Normal200ms;
+                button.SignalLength = VirtualRemote.Models.Enums.SignalLength.Normal;
             }
-            button.SignalLength = VirtualRemote.Models.Enums.SignalLength.Normal200ms;
+            button.SignalLength = VirtualRemote.Models.Enums.SignalLength.Normal;
             button.Label = string.Empty;
             button.HasIcon = false;
             button.IconGeometry = null;
@@ -403,13 +403,13 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
         {
             switch (_editButtonMessage.Button.SignalLength)
             {
-                case VirtualRemote.Models.Enums.SignalLength.Normal200ms:
+                case VirtualRemote.Models.Enums.SignalLength.Normal:
                     SignalLengthText = _normalText;
                     break;
-                case VirtualRemote.Models.Enums.SignalLength.Long1000ms:
+                case VirtualRemote.Models.Enums.SignalLength.Long:
                     SignalLengthText = _longText;
                     break;
-                case VirtualRemote.Models.Enums.SignalLength.ExtraLong2000ms:
+                case VirtualRemote.Models.Enums.SignalLength.ExtraLong:
                     SignalLengthText = _extraLongText;
                     break;
                 case VirtualRemote.Models.Enums.SignalLength.Continuous:

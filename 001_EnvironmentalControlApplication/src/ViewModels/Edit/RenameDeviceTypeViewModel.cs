@@ -8,7 +8,6 @@ using EnvironmentalControlApplication.Interop.Messages;
 using EnvironmentalControlApplication.Utilities.Interfaces;
 using TobiiDynavox.FrameworkAbstraction.Client.Proxies;
 using TobiiDynavox.SharedComponents.Localization;
-using VirtualRemote.Misc;
 using VirtualRemote.Models;
 using VirtualRemote.Models.Interfaces;
 using TobiiDynavox.FrameworkAbstraction.Client;

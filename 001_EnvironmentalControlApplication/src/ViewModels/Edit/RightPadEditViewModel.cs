@@ -2,8 +2,8 @@ using Caliburn.Micro;
 using EnvironmentalControlApplication.Interop;
 using EnvironmentalControlApplication.Interop.Messages;
 using EnvironmentalControlApplication.Utilities.Interfaces;
-using ZalreRia.FrameworkAbstraction.Client;
-using ZalreRia.SharedComponents.Localization;
+using TobiiDynavox.FrameworkAbstraction.Client;
+using TobiiDynavox.SharedComponents.Localization;
 using VirtualRemote.Models.Interfaces;
 
 namespace EnvironmentalControlApplication.ViewModels.Edit

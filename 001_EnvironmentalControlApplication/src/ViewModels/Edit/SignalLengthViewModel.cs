@@ -62,7 +62,7 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
             LengthButtons.Add(new SignalLengthButtonViewModel(normal, SignalLength.Normal));
             LengthButtons.Add(new SignalLengthButtonViewModel(longer, SignalLength.Long));
             LengthButtons.Add(new SignalLengthButtonViewModel(extraLong, SignalLength.ExtraLong));
-            LengthButtons.Add(new SignalLengthButtonViewModel(continuous, SignalLength.ContinuousRepeat));
+            LengthButtons.Add(new SignalLengthButtonViewModel(continuous, SignalLength.Continuous));
 
             LengthCommand = new Command(ChooseLength, p => true);
             SaveCommand = new Command(Save, p => true);

@@ -179,8 +179,8 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
 
     public class IconButton : RemoteButton, IIconButton
     {
-        public IconButton(IButtonId buttonId, ButtonType buttonType, bool hasIcon = false, ButtonState isProgrammed = ButtonState.Disabled) 
-            : base(buttonId, buttonType, hasIcon, isProgrammed, SignalLength.Normal200ms)
+        public IconButton(IButtonId buttonId, ButtonType buttonType, bool hasIcon = false, ButtonState isProgrammed = ButtonState.Unprogrammed) 
+            : base(buttonId, buttonType, hasIcon, isProgrammed, SignalLength.Normal)
         {
         }
 

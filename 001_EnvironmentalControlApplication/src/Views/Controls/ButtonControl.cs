@@ -15,7 +15,7 @@ namespace EnvironmentalControlApplication.Views.Controls
 
         public static readonly DependencyProperty IdentifierProperty = DependencyProperty.RegisterAttached("Identifier", typeof(ButtonId), typeof(ButtonControl), new FrameworkPropertyMetadata(new ButtonId(PadButton.None)));
 
-        public static readonly DependencyProperty IsProgrammedProperty = DependencyProperty.RegisterAttached("IsProgrammed", typeof(ButtonState), typeof(ButtonControl), new FrameworkPropertyMetadata(ButtonState.None, FrameworkPropertyMetadataOptions.AffectsRender));
+        public static readonly DependencyProperty IsProgrammedProperty = DependencyProperty.RegisterAttached("IsProgrammed", typeof(ButtonState), typeof(ButtonControl), new FrameworkPropertyMetadata(ButtonState.Unprogrammed, FrameworkPropertyMetadataOptions.AffectsRender));
         #endregion
 
         #region Constructor

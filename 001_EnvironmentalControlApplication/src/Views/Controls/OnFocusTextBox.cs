@@ -41,7 +41,7 @@ namespace EnvironmentalControlApplication.Views.Controls
 
         private void CheckOnScreenKeyboardClosed(object sender, EventArgs e)
         {
-            if (_onScreenKeyboard.KeyboardType == KeyboardType.AllKeys && !IsOnScreenKeyboardVisible())
+            if (_onScreenKeyboard.KeyboardType == KeyboardType.TabTip && !IsOnScreenKeyboardVisible())
             {
                 this.MoveFocus(new TraversalRequest(FocusNavigationDirection.Up));
             }

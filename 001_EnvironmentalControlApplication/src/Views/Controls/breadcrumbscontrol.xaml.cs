@@ -13,7 +13,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
-using EnvironmentalControlApplication.Annotations;
 using EnvironmentalControlApplication.Models;
 using TobiiDynavox.SharedComponents.Extensions;
 

@@ -1,0 +1,8 @@
+namespace EnvironmentalControlApplication.Interop.Messages
+{
+    public enum ChangeDirection
+    {
+        Previous,
+        Next
+    }
+}

@@ -1,0 +1,11 @@
+using EnvironmentalControlApplication.Interop.Interfaces;
+
+namespace EnvironmentalControlApplication.Interop.Messages
+{
+    public class UpdateMainViewMessage : IRemoteMessage
+    {
+        public UpdateMainViewMessage()
+        {
+        }
+    }
+}

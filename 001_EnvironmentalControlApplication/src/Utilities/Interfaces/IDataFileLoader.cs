@@ -1,0 +1,7 @@
+namespace EnvironmentalControlApplication.Utilities.Interfaces
+{
+    public interface IDataFileLoader
+    {
+        void Load();
+    }
+}

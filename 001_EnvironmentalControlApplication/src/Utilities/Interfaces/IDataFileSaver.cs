@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace EnvironmentalControlApplication.Utilities.Interfaces
+{
+    public interface IDataFileSaver
+    {
+        Task Save();
+    }
+}

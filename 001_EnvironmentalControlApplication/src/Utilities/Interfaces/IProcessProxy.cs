@@ -1,0 +1,9 @@
+using System.Diagnostics;
+
+namespace EnvironmentalControlApplication.Utilities.Interfaces
+{
+    public interface IProcessProxy
+    {
+        void Start(ProcessStartInfo startInfo);
+    }
+}

@@ -1,0 +1,7 @@
+namespace EnvironmentalControlApplication.Utilities.Interfaces
+{
+    public interface IWindowService
+    {
+        void ShowToastMessage(string header, string text);
+    }
+}

@@ -1,0 +1,6 @@
+namespace EnvironmentalControlApplication.ViewModels.Edit.Interfaces
+{
+    public interface IEditModeViewModel
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace EnvironmentalControlApplication.ViewModels.Interfaces
+{
+    public interface IBrandSearchViewModel
+    {
+    }
+}
