@@ -26,6 +26,7 @@ using VirtualRemote.Models.Interfaces;
 using Environment = System.Environment;
 using EnvironmentalControlApplication.Exceptions;
 using EnvironmentalControlApplication.Interop;
+using EnvironmentalControlApplication.Interop.Messages;
 using EnvironmentalControlApplication.Interop.RunningInstance;
 using EnvironmentalControlApplication.Utilities;
 using EnvironmentalControlApplication.Utilities.EyeAssist;
@@ -39,7 +40,7 @@ using EnvironmentalControlApplication.ViewModels.Tutorial;
 
 namespace EnvironmentalControlApplication
 {
-    public class RemoteAppBootstrapper : BootstrapperBase
+    public class RemoteAppBootstrapper : BootstrapperBase, IHandle<DataAcceptanceChangedMessage>
     {
         private const int ErrorDiskFull = -10;
         private const int ErrorUnhandledException = -11;
@@ -79,15 +80,7 @@ namespace EnvironmentalControlApplication
                 Environment.Exit(0);
             }
 
-            if (AppSettings.DataCollectingAccepted)
-            {
-                HockeyAppSingleton.InitializeIfNecessary();
-                InitializeCrashReporting();
-            }
-            else
-            {
-                _container.Singleton<ICrashLogger, DummyCrashLogger>();
-            }
+            InitializeCrashLogger();
 
             AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
             Application.Current.Exit += CurrentOnExit;
@@ -103,6 +96,7 @@ namespace EnvironmentalControlApplication
             _container.Singleton<IWindowManager, VirtualRemoteWindowManager>();
             _container.Singleton<IEventAggregator, EventAggregator>();
             _container.Singleton<IEventAggregatorWrapper, EventAggregatorWrapper>();
+            _container.GetInstance<IEventAggregator>().Subscribe(this);
 
             // Lifetime handled by DI container
             _container.Singleton<IRemoteController, RemoteController>();
@@ -267,6 +261,28 @@ namespace EnvironmentalControlApplication
                 MessageBox.Show(errorMessage, errorHeader, MessageBoxButton.OK, MessageBoxImage.Error);
                 Log.Error(errorMessage, exception);
                 Environment.Exit(ErrorDiskFull);
+            }
+        }
+
+        /// <summary>
+        /// Accepting or declining data collection at run time switches crash reporting at once.
+        /// </summary>
+        public void Handle(DataAcceptanceChangedMessage message)
+        {
+            _container.UnregisterHandler(typeof(ICrashLogger), null);
+            InitializeCrashLogger();
+        }
+
+        private void InitializeCrashLogger()
+        {
+            if (AppSettings.DataCollectingAccepted)
+            {
+                HockeyAppSingleton.InitializeIfNecessary();
+                InitializeCrashReporting();
+            }
+            else
+            {
+                _container.Singleton<ICrashLogger, DummyCrashLogger>();
             }
         }
 

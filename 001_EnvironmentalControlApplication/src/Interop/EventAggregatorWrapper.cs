@@ -1,9 +1,20 @@
 using System;
+using Caliburn.Micro;
 
 namespace EnvironmentalControlApplication.Interop
 {
     public class EventAggregatorWrapper : IEventAggregatorWrapper
     {
+        public EventAggregatorWrapper(IEventAggregator eventAggregator)
+        {
+            SubscribeDelegate = eventAggregator.Subscribe;
+            UnsubscribeDelegate = eventAggregator.Unsubscribe;
+            PublishOnUiDelegate = eventAggregator.PublishOnUIThread;
+            PublishOnBackgroundThreadDelegate = eventAggregator.PublishOnBackgroundThread;
+            PublishOnCurrentThreadDelegate = eventAggregator.PublishOnCurrentThread;
+            HandlerExistsForDelegate = eventAggregator.HandlerExistsFor;
+        }
+
         public Action<object> SubscribeDelegate { get; private set; }
 
         public Action<object> UnsubscribeDelegate { get; private set; }

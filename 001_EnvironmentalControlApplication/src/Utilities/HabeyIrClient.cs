@@ -121,7 +121,7 @@ namespace EnvironmentalControlApplication.Utilities
             // Disposing an earlier learner cancels its pending task, so only one learn is ever
             // active.
             _signalLearner?.Dispose();
-            _signalLearner = new SignalLearner(_habeyIrHandler.SignalLearner);
+            var signalLearner = _signalLearner = new SignalLearner(_habeyIrHandler.SignalLearner);
             bool.TryParse(Environment.GetEnvironmentVariable("VIRTUALREMOTE_LEARNSUCCESS", EnvironmentVariableTarget.Process), out var learnSuccess);
             // The environment flag skips the hardware entirely and returns a raw-value signal
             // after 200 ms.
@@ -133,14 +133,17 @@ namespace EnvironmentalControlApplication.Utilities
 
             try
             {
-                var signal = await _signalLearner.LearnSignal();
+                var signal = await signalLearner.LearnSignal();
                 return signal != null ? new HabeySignal(signal) : null;
             }
             finally
             {
-                // Always stops and disposes the learner, whatever the outcome, so the hardware
-                // does not stay in learning mode.
-                StopLearning();
+                // Stops and disposes this call's learner, whatever the outcome, so the hardware
+                // does not stay in learning mode; a learner that a later call started is left running.
+                if (_signalLearner == signalLearner)
+                {
+                    StopLearning();
+                }
             }
         }
 
@@ -298,7 +301,7 @@ namespace EnvironmentalControlApplication.Utilities
         /// First tries the saved port if it is an FTDI port. Otherwise it tries each available port
         /// and takes the first one that connects and reports a non-empty hardware version. The
         /// chosen port is saved either way. If nothing matched, the old port is saved again, and
-        /// the result is that of the last attempt.
+        /// the result is false.
         /// </summary>
         private Task<bool> Connect()
         {
@@ -320,7 +323,8 @@ namespace EnvironmentalControlApplication.Utilities
                 {
                     isConnected = _habeyIrHandler.ConnectionHandler.ConnectAtPort(portNumber);
                     var hardwareVersion = GetHardwareVersion();
-                    if (isConnected && !string.IsNullOrEmpty(hardwareVersion))
+                    isConnected = isConnected && !string.IsNullOrEmpty(hardwareVersion);
+                    if (isConnected)
                     {
                         port = portNumber;
                         AppSettings.InfraredHardwareVersion = hardwareVersion;

@@ -54,6 +54,7 @@ namespace EnvironmentalControlApplication.ViewModels
            
             _brandsObservable = new ObservableCollection<IBrand>();
             BrandCommand = new RelayCommand<IBrand>(OnBrandChosen);
+            MouseBrandCommand = new RelayCommand<IBrand>(OnBrandChosenWithMouse);
             WindowManager = windowManager;
             ChooseBrandCommand = new Command(ChooseBrand, p => true);
             EnterCommand = new Command(Enter, CanEnterExecute);

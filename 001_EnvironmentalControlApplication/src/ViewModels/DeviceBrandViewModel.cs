@@ -76,6 +76,7 @@ namespace EnvironmentalControlApplication.ViewModels
         public void Handle(DeviceTypeMessage message)
         {
             _deviceType = message.DeviceType;
+            NotifyOfPropertyChange(() => WhatBrandQuestionText);
         }
 
         public override void Cancel(object args)

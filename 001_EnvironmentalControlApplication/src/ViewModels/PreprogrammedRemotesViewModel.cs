@@ -68,6 +68,7 @@ namespace EnvironmentalControlApplication.ViewModels
         private int _pageNumber = 1;
         //For now the complete list is generated, but only RemotesPerPage remotes are shown
         private IBrand _deviceBrand;
+        private IRemoteController _remoteBeforeTesting;
         private Type _navigateBackViewModel;
         private List<PreprogrammedRemoteButtonViewModel> _allRemotes;
         private ObservableCollection<PreprogrammedRemoteButtonViewModel> _testedRemotes;
@@ -159,7 +160,7 @@ namespace EnvironmentalControlApplication.ViewModels
         public void ExitTesting(object args)
         {
             RemoteControllerCollection.Remove(CurrentRemote);
-            RemoteControllerCollection.Next();
+            RemoteControllerCollection.Current = _remoteBeforeTesting;
             EventAggregatorWrapper.PublishOnUIThread(new ChangePageMessage(typeof(RemoteDeviceViewModel)));
             EventAggregatorWrapper.PublishOnUIThread(new UpdateMainViewMessage());
         }
@@ -167,7 +168,7 @@ namespace EnvironmentalControlApplication.ViewModels
         public void GoBack(object args)
         {
             RemoteControllerCollection.Remove(CurrentRemote);
-            RemoteControllerCollection.Next();
+            RemoteControllerCollection.Current = _remoteBeforeTesting;
             EventAggregatorWrapper.PublishOnUIThread(new ChangePageMessage(_navigateBackViewModel));
             EventAggregatorWrapper.PublishOnUIThread(new DeviceTypeMessage(_deviceBrand.DeviceType));
         }
@@ -181,7 +182,7 @@ namespace EnvironmentalControlApplication.ViewModels
         //Messages
         public void Handle(DeviceBrandMessage message)
         {
-            
+            _remoteBeforeTesting = CurrentRemote;
             RemoteControllerCollection.Add(new RemoteController("PreprogrammedTestController", message.Brand.DeviceType, false));
             _deviceBrand = message.Brand;
             TestedRemotes.Clear();
@@ -198,6 +199,8 @@ namespace EnvironmentalControlApplication.ViewModels
             CurrentRemote.MapButtons();
             CreateRemotes(message.Brand);
             SetButtonsForPage(1);
+            NotifyOfPropertyChange(() => IsNextButtonActive);
+            NotifyOfPropertyChange(() => IsPreviousButtonActive);
             _allRemotes[0].IsSelected = true;
             
             this.ShowWindow<FoundRemotesViewModel>(new RemotesCountMessage(message.Brand.RemoteControlIndexes.Distinct().Count()));

@@ -122,6 +122,13 @@ namespace EnvironmentalControlApplication.ViewModels
 
         public override void GoAndUpdateMainView()
         {
+            // Leaving the learning window ends learning and closes the window if it is still open.
+            _habeyIrClient.StopLearning();
+            if (IsActive)
+            {
+                TryClose();
+            }
+
             if (IsInEditMode)
             {
                 EventAggregatorWrapper.PublishOnUIThread(new ChangePageMessage(typeof(EditModeViewModel)));

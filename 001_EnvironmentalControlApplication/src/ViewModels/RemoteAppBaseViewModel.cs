@@ -131,8 +131,8 @@ namespace EnvironmentalControlApplication.ViewModels
 
         protected bool IsEyeTrackerAvailable
         {
-            // False when there is no HostManager or the engine type is None.
-            get { return HostManager != null && HostManager.EyeTrackingHost.EngineType != EngineType.None; }
+            // False when there is no HostManager or no eye tracker runs (the NullEngine fallback).
+            get { return HostManager != null && HostManager.EyeTrackingHost.EngineType != EngineType.NullEngine; }
         }
 
         protected bool IsEyeXEyetrackingFramework
@@ -164,7 +164,8 @@ namespace EnvironmentalControlApplication.ViewModels
         public virtual void GoAndUpdateMainView()
         {
             // Publishes two messages in order: switch to RemoteDeviceViewModel, then refresh the
-            // main view.
+            // main view. Going to the main view from an edit page ends edit mode.
+            IsInEditMode = false;
             EventAggregatorWrapper.PublishOnUIThread(new ChangePageMessage(typeof(RemoteDeviceViewModel)));
             EventAggregatorWrapper.PublishOnUIThread(new UpdateMainViewMessage());
         }

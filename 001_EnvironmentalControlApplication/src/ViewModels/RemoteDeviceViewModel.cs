@@ -469,9 +469,9 @@ namespace EnvironmentalControlApplication.ViewModels
                     System.Windows.Threading.Dispatcher.CurrentDispatcher.Invoke(a, System.Windows.Threading.DispatcherPriority.ApplicationIdle);
                 }
 
-                // The eye-tracking notice shows for any engine other than HGBIRTracker, and only
-                // while an Application is running.
-                if ( ( (IHost) _remoteDeviceParams.HostManager.EyeTrackingHost ).EngineType != EngineType.HGBIRTracker
+                // The eye-tracking notice shows when no eye tracker runs (the NullEngine fallback),
+                // and only while an Application is running.
+                if ( ( (IHost) _remoteDeviceParams.HostManager.EyeTrackingHost ).EngineType == EngineType.NullEngine
                      && Application.Current != null )
                 {
                     this.ShowWindow<EyeTrackingMessageViewModel>();

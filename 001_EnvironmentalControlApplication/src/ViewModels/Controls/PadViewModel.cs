@@ -73,6 +73,10 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
         public virtual void ButtonClicked(object sender)
         {
             IRemoteButton button = (IRemoteButton)sender;
+            if (button.SignalLength == SignalLength.Continuous && button.IsProgrammed == ButtonState.Programmed)
+            {
+                _isSending = true;
+            }
             EventAggregatorWrapper.PublishOnUIThread(new ButtonPadMessage(Name,PadPosition,button,GetButtonPosition(button.ButtonId)));
         }
 

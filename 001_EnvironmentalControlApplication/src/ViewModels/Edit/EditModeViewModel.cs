@@ -132,6 +132,11 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
 
         public void Handle(ChangeDeviceMessage changeDeviceMessage)
         {
+            if (!IsInEditMode)
+            {
+                return;
+            }
+
             SetPadsForDevice(CurrentRemote.DeviceType);
             CurrentEditButtonPads.ForEach(pad =>
             {

@@ -326,6 +326,7 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
             _padName = _editButtonMessage.PadName;
             _padPosition = _editButtonMessage.PadPosition;
             SignalLengthText = GetSignalLengthText();
+            Refresh();
         }
 
         public void ClearButton(object args)

@@ -34,7 +34,8 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
             get { return _buttonName; }
             set
             {
-                _buttonName = value; 
+                _buttonName = value;
+                NotifyOfPropertyChange(() => ButtonName);
             }
         }
 
