@@ -73,7 +73,7 @@ namespace EnvironmentalControlApplication.ViewModels
         /// Backs IsNotInPausedState and starts false, so without an initialized settings host the
         /// view reports the paused state.
         /// </summary>
-        private bool _isNotPaused;
+        private bool _isNotPaused = true;
         /// <summary>
         /// Set only when the host manager has an initialized settings host; its IsPausedChanged
         /// event keeps the pause flag current.

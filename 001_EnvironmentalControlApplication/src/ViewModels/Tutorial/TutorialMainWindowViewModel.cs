@@ -19,7 +19,7 @@ namespace EnvironmentalControlApplication.ViewModels.Tutorial
         private AddDeviceTutorialViewModel _addDeviceTutorialViewModel;
         private IRemoteControllerCollection _remoteControllerCollection;
         private EyeAssistSettingsHost _settingsHost;
-        private bool _isNotPaused;        
+        private bool _isNotPaused = true;        
 
         public TutorialMainWindowViewModel(IEventAggregatorWrapper eventAggregatorWrapper, 
             LocalizedResourceManager localizedResourceManager, 
