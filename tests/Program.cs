@@ -10,6 +10,8 @@ using EnvironmentalControlApplication.Interop;
 using EnvironmentalControlApplication.Utilities;
 using EnvironmentalControlApplication.Utilities.Interfaces;
 using EnvironmentalControlApplication.ViewModels;
+using EnvironmentalControlApplication.ViewModels.Controls;
+using EnvironmentalControlApplication.ViewModels.Interfaces;
 using Tobii.HabeyIR;
 using Tobii.HgbIRLibrary;
 using TobiiDynavox.FrameworkAbstraction.Client;
@@ -64,6 +66,9 @@ namespace EnvironmentalControlApplication.Tests
             Container.Singleton<IHabeyIrHandler, HabeyIrHandler>();
             Container.Singleton<IHabeyIrClient, HabeyIrClient>();
             Container.PerRequest<LoadingSpinnerViewModel, LoadingSpinnerViewModel>();
+            Container.Singleton<IDeviceBrandViewModel, DeviceBrandViewModel>();
+            Container.PerRequest<GenericPadViewModel, GenericPadViewModel>();
+            Container.PerRequest<INavigationBarViewModel, NavigationBarViewModel>();
             IoC.GetInstance = Container.GetInstance;
             IoC.GetAllInstances = Container.GetAllInstances;
             IoC.BuildUp = Container.BuildUp;
