@@ -35,8 +35,7 @@ namespace EnvironmentalControlApplication.Utilities
                 root = XElement.Load(IoC.Get<IRemoteSerializer>().DataFilePath);
                 fileVersion = Version.Parse((string)root.Attribute("Version"));
             }
-            catch (Exception exception) when (exception is XmlException || exception is ArgumentException
-                                              || exception is FormatException || exception is OverflowException)
+            catch (Exception exception) when (IsUnreadable(exception))
             {
                 throw new CorruptedDataFileException("The data file cannot be read.", exception);
             }
@@ -50,11 +49,16 @@ namespace EnvironmentalControlApplication.Utilities
             {
                 _remoteControllerCollection.AddRange(root.Elements("Remote").Select(ReadRemote).ToList());
             }
-            catch (Exception exception) when (exception is ArgumentException || exception is FormatException
-                                              || exception is OverflowException || exception is NullReferenceException)
+            catch (Exception exception) when (IsUnreadable(exception))
             {
                 throw new CorruptedDataFileException("The data file cannot be read.", exception);
             }
+        }
+
+        private static bool IsUnreadable(Exception exception)
+        {
+            return exception is XmlException || exception is ArgumentException
+                   || exception is FormatException || exception is OverflowException;
         }
 
         private static IRemoteController ReadRemote(XElement element)
