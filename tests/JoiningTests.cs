@@ -6,6 +6,7 @@ using Caliburn.Micro;
 using EnvironmentalControlApplication.Interop;
 using EnvironmentalControlApplication.Interop.Messages;
 using EnvironmentalControlApplication.Interop.RunningInstance;
+using EnvironmentalControlApplication.Utilities;
 using EnvironmentalControlApplication.Utilities.Interfaces;
 using EnvironmentalControlApplication.ViewModels;
 using EnvironmentalControlApplication.ViewModels.Controls;
@@ -20,13 +21,20 @@ using Xunit;
 
 namespace EnvironmentalControlApplication.Tests
 {
-    public class JoiningTests : IHandle<DeviceBrandMessage>
+    public class JoiningTests : IHandle<DeviceBrandMessage>, IHandle<DataAcceptanceChangedMessage>
     {
         private readonly List<DeviceBrandMessage> _chosenBrands = new List<DeviceBrandMessage>();
+        private readonly List<bool> _acceptanceAtMessage = new List<bool>();
 
         public void Handle(DeviceBrandMessage message)
         {
             _chosenBrands.Add(message);
+        }
+
+        // The bootstrapper picks the crash logger from this setting when the message arrives.
+        public void Handle(DataAcceptanceChangedMessage message)
+        {
+            _acceptanceAtMessage.Add(AppSettings.DataCollectingAccepted);
         }
 
         [Fact]
@@ -81,6 +89,20 @@ namespace EnvironmentalControlApplication.Tests
 
             pad.StopSending();
             Assert.NotNull(Program.WaitForTrace("HabeyIR stop continuous"));
+        }
+
+        [Fact]
+        public async Task InformationPageSwitchTellsTheProgramTheSavedAcceptance()
+        {
+            var program = new Program();
+            program.Get<IEventAggregatorWrapper>().Subscribe(this);
+            var page = new InformationViewModel(program.Get<IEventAggregatorWrapper>(), program.Get<LocalizedResourceManager>(),
+                program.Get<IRemoteControllerCollection>(), null, HostManager.Instance, program.Get<IHabeyIrClient>());
+
+            await page.AcceptData();
+            page.DeclineData();
+
+            Assert.Equal(new[] { true, false }, _acceptanceAtMessage);
         }
 
         [Fact]

@@ -59,19 +59,18 @@ namespace EnvironmentalControlApplication.Utilities
                                 new XAttribute("IsProgrammed", button.IsProgrammed)))))))));
 
             var path = IoC.Get<IRemoteSerializer>().DataFilePath;
-            return Task.Run(() =>
+            // Written before the task is returned, so a save on closing ends before the program does.
+            try
             {
-                try
-                {
-                    Directory.CreateDirectory(Path.GetDirectoryName(path));
-                    document.Save(path);
-                }
-                catch (IOException exception) when ((exception.HResult & 0xFFFF) == ErrorDiskFull
-                                                    || (exception.HResult & 0xFFFF) == ErrorHandleDiskFull)
-                {
-                    throw new DiskFullException(exception.Message, exception);
-                }
-            });
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                document.Save(path);
+            }
+            catch (IOException exception) when ((exception.HResult & 0xFFFF) == ErrorDiskFull
+                                                || (exception.HResult & 0xFFFF) == ErrorHandleDiskFull)
+            {
+                throw new DiskFullException(exception.Message, exception);
+            }
+            return Task.CompletedTask;
         }
     }
 }

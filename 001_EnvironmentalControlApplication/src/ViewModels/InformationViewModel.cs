@@ -126,6 +126,7 @@ namespace EnvironmentalControlApplication.ViewModels
             IsDataAccepted = true;
             NotifyOfPropertyChange("IsDataAccepted");
             NotifyOfPropertyChange("OnOffText");
+            EventAggregatorWrapper.PublishOnUIThread(new DataAcceptanceChangedMessage());
             return AppInsightsStatisticsListener.EnableMetricsCollection();
         }
 
@@ -139,6 +140,7 @@ namespace EnvironmentalControlApplication.ViewModels
             IsDataAccepted = false;
             NotifyOfPropertyChange("IsDataAccepted");
             NotifyOfPropertyChange("OnOffText");
+            EventAggregatorWrapper.PublishOnUIThread(new DataAcceptanceChangedMessage());
         }
 
         public void DataInformationPage(object args)

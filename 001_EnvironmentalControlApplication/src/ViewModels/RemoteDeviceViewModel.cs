@@ -707,10 +707,11 @@ namespace EnvironmentalControlApplication.ViewModels
         /// <summary>
         /// UpdateView reads IsInTestMode, so the refresh after clearing it hides the test hint.
         /// </summary>
-        private void TestingDone( object args )
+        private async void TestingDone( object args )
         {
             CurrentRemote.IsInTestMode = false;
             UpdateView();
+            await SaveApplicationState();
         }
            
         #endregion
