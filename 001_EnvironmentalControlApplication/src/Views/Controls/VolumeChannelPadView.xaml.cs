@@ -1,5 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
+using EnvironmentalControlApplication.ViewModels.Controls;
+using TobiiDynavox.FrameworkAbstraction.Client.Proxies.EyeTracking.RegionInteraction;
 
 namespace EnvironmentalControlApplication.Views.Controls
 {
@@ -11,6 +13,14 @@ namespace EnvironmentalControlApplication.Views.Controls
         public VolumeChannelPadView()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Hands gaze entering or leaving a bar button to the pad, which starts or stops its continuous sending.
+        /// </summary>
+        private void OnHasGazeFocusChanged(object sender, HasGazeFocusChangedEventArgs e)
+        {
+            ((PadViewModel)DataContext).GazeChanged(e);
         }
     }
 }

@@ -1,18 +1,18 @@
 // Stand-in for the device maker's eye-tracking and shared-components SDK, which no package registry serves.
-using System;
+using System.Windows;
 
 namespace TobiiDynavox.FrameworkAbstraction.Client.Proxies.EyeTracking.RegionInteraction
 {
-    /// <summary>Tells that gaze entered or left an element.</summary>
-    public class HasGazeFocusChangedEventArgs : EventArgs
+    public delegate void HasGazeFocusChangedEventHandler(object sender, HasGazeFocusChangedEventArgs e);
+
+    /// <summary>Tells that gaze entered or left an element, the <see cref="RoutedEventArgs.Source"/>.</summary>
+    public class HasGazeFocusChangedEventArgs : RoutedEventArgs
     {
         public HasGazeFocusChangedEventArgs(object source, bool hasGaze)
+            : base(GazeFocus.HasGazeFocusChangedEvent, source)
         {
-            Source = source;
             HasGaze = hasGaze;
         }
-
-        public object Source { get; }
 
         public bool HasGaze { get; }
     }
