@@ -40,6 +40,7 @@ namespace EnvironmentalControlApplication.Tests
         [InlineData(DeviceType.Audio, PadButton.Volup, 12)]
         [InlineData(DeviceType.Dvd, PadButton.Play, 21)]
         [InlineData(DeviceType.TV, PadButton.Key1, 24)]
+        [InlineData(DeviceType.Dvd, PadButton.Enter, 33)]
         [InlineData(DeviceType.TV, PadButton.Generic1, 0)]
         [InlineData(DeviceType.CableBox, PadButton.Power, 0)]
         public void ButtonMapperGivesTheCommandIndexOfTheDeviceTypesTable(DeviceType type, PadButton id, int index)

@@ -32,6 +32,7 @@ namespace VirtualRemote.Models
             IsProgrammed = ButtonState.Unprogrammed;
             ButtonId = new ButtonId(PadButton.Generic1);
             ButtonType = ButtonType.SelfLearned;
+            _buttonMapper = new ButtonMapper();
         }
 
         public RemoteButton(IButtonId buttonId)

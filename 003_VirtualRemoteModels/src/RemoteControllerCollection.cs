@@ -38,12 +38,12 @@ namespace VirtualRemote.Models
 
         public IRemoteController NextRemoteController
         {
-            get { return (_current.Next ?? _current.List.First).Value; }
+            get { return _remoteControllers.Count > 0 ? (_current.Next ?? _current.List.First).Value : new RemoteController(); }
         }
 
         public IRemoteController PreviousRemoteController
         {
-            get { return (_current.Previous ?? _current.List.Last).Value; }
+            get { return _remoteControllers.Count > 0 ? (_current.Previous ?? _current.List.Last).Value : new RemoteController(); }
         }
 
         public LinkedList<IRemoteController> Controllers
