@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Caliburn.Micro;
 using EnvironmentalControlApplication.Interop;
@@ -10,7 +11,9 @@ using EnvironmentalControlApplication.Utilities;
 using EnvironmentalControlApplication.Utilities.Interfaces;
 using EnvironmentalControlApplication.ViewModels;
 using EnvironmentalControlApplication.ViewModels.Controls;
+using EnvironmentalControlApplication.ViewModels.Edit;
 using EnvironmentalControlApplication.ViewModels.Interfaces;
+using Tobii.HabeyIR;
 using Tobii.HgbIRLibrary;
 using TobiiDynavox.FrameworkAbstraction.Client;
 using TobiiDynavox.SharedComponents.Localization;
@@ -112,6 +115,13 @@ namespace EnvironmentalControlApplication.Tests
             var program = new Program();
 
             Assert.False(await program.Get<IHabeyIrClient>().CheckConnection(false));
+
+            // A unit that connects but gives no hardware version is rejected, and stays rejected.
+            Environment.SetEnvironmentVariable("HABEYIR_PORT", "5");
+            AppSettings.ConnectionPort = 0;
+            var client = new HabeyIrClient(new CommPort(), new NoVersionHandler(), null);
+            Assert.False(await client.CheckConnection(false));
+            Assert.False(await client.CheckConnection(false));
         }
 
         [Fact]
@@ -119,13 +129,55 @@ namespace EnvironmentalControlApplication.Tests
         {
             Environment.SetEnvironmentVariable("HABEYIR_LEARNED_SIGNAL", "0000 1111");
             var client = new Program().Get<IHabeyIrClient>();
+            var uiThread = new QueuedContext();
+            var original = SynchronizationContext.Current;
 
+            SynchronizationContext.SetSynchronizationContext(uiThread);
             var first = client.LearnSignal();
+            SynchronizationContext.SetSynchronizationContext(original);
             var second = client.LearnSignal();
+            // The first call resumes only after the second has started its learner.
+            uiThread.RunQueued();
 
             await Assert.ThrowsAnyAsync<OperationCanceledException>(() => first);
             Assert.Equal("0000 1111", (await second).Value);
             Environment.SetEnvironmentVariable("HABEYIR_LEARNED_SIGNAL", null);
+        }
+
+        [Fact]
+        public void RenamePageShowsTheEditedButtonsName()
+        {
+            var program = new Program();
+            var page = new RenameButtonViewModel(program.Get<IEventAggregatorWrapper>(), program.Get<LocalizedResourceManager>(),
+                program.Get<IRemoteControllerCollection>(), null, HostManager.Instance, null);
+            var shown = new List<string>();
+            page.PropertyChanged += (sender, e) => shown.Add(page.ButtonName);
+            var fan = new RemoteButton(new ButtonId(PadButton.Generic1)) { Label = "Fan" };
+
+            page.Handle(new EditButtonMessage(fan, PadName.Generic1, PadPosition.Left, new ButtonPosition(0, 0)));
+
+            Assert.Equal(new[] { "Fan" }, shown);
+        }
+
+        [Fact]
+        public void SignalLengthPageMarksOnlyTheEditedButtonsLengthAndSavesTheChosenOne()
+        {
+            var program = new Program();
+            var remote = new RemoteController("Fan", DeviceType.Unsupported);
+            program.Get<IRemoteControllerCollection>().Add(remote);
+            var fan = new RemoteButton(new ButtonId(PadButton.Generic1)) { SignalLength = SignalLength.Long };
+            var heater = new RemoteButton(new ButtonId(PadButton.Generic2));
+            remote.AddButtons(PadName.Generic1, new List<IRemoteButton> { fan, heater });
+            var page = new SignalLengthViewModel(program.Get<IEventAggregatorWrapper>(), program.Get<LocalizedResourceManager>(),
+                program.Get<IRemoteControllerCollection>(), HostManager.Instance);
+
+            page.Handle(new EditButtonMessage(fan, PadName.Generic1, PadPosition.Left, new ButtonPosition(0, 0)));
+            page.Handle(new EditButtonMessage(heater, PadName.Generic1, PadPosition.Left, new ButtonPosition(0, 1)));
+            Assert.Equal(new[] { SignalLength.Normal }, page.LengthButtons.Where(b => b.IsSelected).Select(b => b.Length));
+            page.LengthCommand.Execute(SignalLength.Continuous);
+            page.SaveCommand.Execute(null);
+
+            Assert.Equal(SignalLength.Continuous, remote.GetButton(PadName.Generic1, heater.ButtonId).SignalLength);
         }
 
         [Fact]
@@ -158,6 +210,29 @@ namespace EnvironmentalControlApplication.Tests
             var remote = new RemoteController("TV", DeviceType.TV, brand, modelIndex, false);
             program.Get<IRemoteControllerCollection>().Add(remote);
             return (pads[1], remote);
+        }
+
+        /// <summary>A driver whose unit connects but answers no hardware version.</summary>
+        private sealed class NoVersionHandler : HabeyIrHandler, IHabeyIrHandler
+        {
+            string IHabeyIrHandler.GetHabeyIrUnitVersion() => string.Empty;
+        }
+
+        /// <summary>Holds posted continuations until the test runs them, as a busy UI thread does.</summary>
+        private sealed class QueuedContext : SynchronizationContext
+        {
+            private readonly Queue<(SendOrPostCallback, object)> _queue = new Queue<(SendOrPostCallback, object)>();
+
+            public override void Post(SendOrPostCallback d, object state) => _queue.Enqueue((d, state));
+
+            public void RunQueued()
+            {
+                while (_queue.Count > 0)
+                {
+                    var (callback, state) = _queue.Dequeue();
+                    callback(state);
+                }
+            }
         }
     }
 }

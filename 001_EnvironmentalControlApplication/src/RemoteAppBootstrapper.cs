@@ -249,6 +249,7 @@ namespace EnvironmentalControlApplication
 
                 if (!_wasMainWindowEventSet)
                 {
+                    Application.Current.Activated -= CurrentOnActivated;
                     Application.Current.MainWindow.StateChanged += MainWindowOnStateChanged;
                     SetWindowsControlState();
                 }

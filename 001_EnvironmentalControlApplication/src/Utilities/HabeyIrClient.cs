@@ -300,8 +300,8 @@ namespace EnvironmentalControlApplication.Utilities
         /// <summary>
         /// First tries the saved port if it is an FTDI port. Otherwise it tries each available port
         /// and takes the first one that connects and reports a non-empty hardware version. The
-        /// chosen port is saved either way. If nothing matched, the old port is saved again, and
-        /// the result is false.
+        /// chosen port is saved either way. If nothing matched, the handler is disconnected, the old
+        /// port is saved again, and the result is false.
         /// </summary>
         private Task<bool> Connect()
         {
@@ -330,6 +330,11 @@ namespace EnvironmentalControlApplication.Utilities
                         AppSettings.InfraredHardwareVersion = hardwareVersion;
                         break;
                     }
+                }
+
+                if (!isConnected)
+                {
+                    _habeyIrHandler.ConnectionHandler.Disconnect();
                 }
 
                 AppSettings.ConnectionPort = port;
@@ -372,7 +377,7 @@ namespace EnvironmentalControlApplication.Utilities
                 // The timer is created disabled with AutoReset off, so it fires at most once, 20 s
                 // after LearnSignal enables it.
                 _timer = new System.Timers.Timer(LEARNINGTIMEOUTINMS) { AutoReset = false, Enabled = false };
-                _timer.Elapsed += (sender, args) => _taskCompletionSource.SetResult(null);
+                _timer.Elapsed += (sender, args) => _taskCompletionSource.TrySetResult(null);
             }
 
             public async Task<string> LearnSignal()
@@ -417,12 +422,12 @@ namespace EnvironmentalControlApplication.Utilities
             private void OnLearnSuccess(object sender, EventArgs e)
             {
                 var signalString = _signalLearner.GetLearnedSignal();
-                _taskCompletionSource.SetResult(signalString);
+                _taskCompletionSource.TrySetResult(signalString);
             }
 
             private void OnLearningFailed(object sender, EventArgs e)
             {
-                _taskCompletionSource.SetResult(null);
+                _taskCompletionSource.TrySetResult(null);
             }
         }
     }

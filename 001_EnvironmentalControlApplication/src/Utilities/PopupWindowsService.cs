@@ -38,7 +38,7 @@ namespace EnvironmentalControlApplication.Utilities
             // The ExpandoObject's members are handed to the window manager as window property
             // settings.
             dynamic popupProperties = new ExpandoObject();
-            popupProperties.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+            popupProperties.WindowStartupLocation = WindowStartupLocation.Manual;
             popupProperties.Top = 0;
             popupProperties.Left = 0;
             popupProperties.Height = SystemParameters.PrimaryScreenHeight;

@@ -33,7 +33,7 @@ namespace EnvironmentalControlApplication.Utilities
         {
             // This calls the static Process.Start overload, so it works even when the Process
             // property is null.
-            Process.Start(startInfo);
+            Process.Start(startInfo)?.Dispose();
         }
 
         public List<IProcessProxy> GetProcessesByName(string processName)

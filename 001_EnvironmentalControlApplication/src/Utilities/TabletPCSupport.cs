@@ -16,9 +16,12 @@ namespace EnvironmentalControlApplication.Utilities
         {
             var value = GetSystemMetrics(SMCONVERTIBLESLATEMODE);
 
-            var isImmersiveTabletMode = (int)Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\ImmersiveShell").GetValue("TabletMode", 0) == 1;
+            using (var immersiveShell = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\ImmersiveShell"))
+            {
+                var isImmersiveTabletMode = (int)immersiveShell.GetValue("TabletMode", 0) == 1;
 
-            return value == 0 & isImmersiveTabletMode;
+                return value == 0 & isImmersiveTabletMode;
+            }
         }
 
         [DllImport("user32.dll", CharSet = CharSet.Auto, SetLastError = true)]

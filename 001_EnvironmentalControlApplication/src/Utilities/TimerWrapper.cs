@@ -35,7 +35,7 @@ namespace EnvironmentalControlApplication.Utilities
             InRun = true;
             if (_timer == null)
             {
-                _timer = new Timer(delegatCallback, null, dueTime, period);
+                _timer = new Timer(delegatCallback, state, dueTime, period);
             }
         }
 

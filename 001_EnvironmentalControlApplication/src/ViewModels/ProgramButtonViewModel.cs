@@ -103,7 +103,7 @@ namespace EnvironmentalControlApplication.ViewModels
             }
             finally
             {
-                if (HostManager != null && ((IHost)HostManager.EyeTrackingHost).EngineType == EngineType.Coredevice && _wasEyeTrackerRunning)
+                if (HostManager != null && HostManager.EyeTrackingHost.EyeTracker != null && ((IHost)HostManager.EyeTrackingHost).EngineType == EngineType.Coredevice && _wasEyeTrackerRunning)
                 {
                     HostManager.EyeTrackingHost.EyeTracker.SetIsEnabled(true);
                 }

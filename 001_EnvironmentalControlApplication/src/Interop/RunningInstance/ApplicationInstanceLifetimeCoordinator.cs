@@ -131,6 +131,7 @@ namespace EnvironmentalControlApplication.Interop.RunningInstance
             }
             catch (AbandonedMutexException)
             {
+                _lockAcquired = true;
                 Log.Info("LifetimeCoordinator: Acquired abandoned mutex, proceeding to initialize as normal.");
             }
 

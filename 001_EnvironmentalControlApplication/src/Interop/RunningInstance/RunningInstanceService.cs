@@ -33,10 +33,11 @@ namespace EnvironmentalControlApplication.Interop.RunningInstance
 
         private void InvokeOnRunningInstance(Action<RunningInstanceClient> todo)
         {
-            var runningInstance = ConnectToRunningInstance();
+            RunningInstanceClient runningInstance = null;
 
             try
             {
+                runningInstance = ConnectToRunningInstance();
                 todo(runningInstance);
                 runningInstance.Close();
             }
@@ -44,7 +45,7 @@ namespace EnvironmentalControlApplication.Interop.RunningInstance
                                               || exception is CommunicationException
                                               || exception is TimeoutException)
             {
-                runningInstance.Abort();
+                runningInstance?.Abort();
             }
         }
 

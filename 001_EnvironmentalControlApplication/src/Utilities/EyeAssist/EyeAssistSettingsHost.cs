@@ -29,6 +29,7 @@ namespace EnvironmentalControlApplication.Utilities.EyeAssist
           object sender,
           SettingsChangedEventArgs<bool> e)
         {
+            this.IsPaused = e.NewValue;
             EventHandler<bool> eventHandler = this.IsPausedChanged;
             if (eventHandler != null)
             {
@@ -40,7 +41,6 @@ namespace EnvironmentalControlApplication.Utilities.EyeAssist
                 bool newValue = e.NewValue;
                 eventHandler(this, newValue);
             }
-            this.IsPaused = e.NewValue;
         }
     }
 }

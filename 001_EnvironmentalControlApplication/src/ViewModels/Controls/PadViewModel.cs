@@ -174,6 +174,12 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
 
         private void WaitBeforeSendingTimerOnElapsed(object sender, ElapsedEventArgs elapsedEventArgs)
         {
+            // An elapse already queued when gaze left the button finds the timer stopped.
+            if (!_waitBeforeSendingTimer.Enabled)
+            {
+                return;
+            }
+
             _waitBeforeSendingTimer.Stop();
             StartContinuousSending(_button);
         }

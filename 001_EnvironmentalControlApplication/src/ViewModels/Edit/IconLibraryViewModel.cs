@@ -61,7 +61,7 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
 
         private int NumberOfPages
         {
-            get { return _allIconButtons.Count/IconsPerPage; }
+            get { return (_allIconButtons.Count + IconsPerPage - 1)/IconsPerPage; }
         }
 
         public void PreviousPage(object args)

@@ -35,7 +35,7 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
             buttonsList.Add(new Tuple<string, string>("PowerIcon", _localizedResourceManager.GetTranslation("Icon.Power")));
             buttonsList.Add(new Tuple<string, string>("SourceIcon", _localizedResourceManager.GetTranslation("Icon.Source")));
             buttonsList.Add(new Tuple<string, string>("InfoIcon", _localizedResourceManager.GetTranslation("Icon.Info")));
-            buttonsList.Add(new Tuple<string, string>("SleepIcon", _localizedResourceManager.GetTranslation("Icon.Back")));
+            buttonsList.Add(new Tuple<string, string>("SleepIcon", _localizedResourceManager.GetTranslation("Icon.Sleep")));
             buttonsList.Add(new Tuple<string, string>("CloseIcon", _localizedResourceManager.GetTranslation("Icon.Close")));
             buttonsList.Add(new Tuple<string, string>("ClearIcon", _localizedResourceManager.GetTranslation("Icon.Clear")));
             buttonsList.Add(new Tuple<string, string>("EnterIcon", _localizedResourceManager.GetTranslation("Icon.Enter")));

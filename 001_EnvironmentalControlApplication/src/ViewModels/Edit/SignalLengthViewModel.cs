@@ -89,8 +89,7 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
         public void Handle(EditButtonMessage message)
         {
             _editButtonMessage = message;
-            _signalLength = _editButtonMessage.Button.SignalLength;
-            LengthButtons.First(b => b.Length == _editButtonMessage.Button.SignalLength).IsSelected = true;
+            ChooseLength(_editButtonMessage.Button.SignalLength);
         }
 
         public void Handle(NavigateBackMessage message)
