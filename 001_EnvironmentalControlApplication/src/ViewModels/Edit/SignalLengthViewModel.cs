@@ -3,7 +3,6 @@ using EnvironmentalControlApplication.Interop;
 using EnvironmentalControlApplication.Interop.Messages;
 using System;
 using System.Collections.ObjectModel;
-using System.Linq;
 using System.Windows.Input;
 using TobiiDynavox.FrameworkAbstraction.Client;
 using TobiiDynavox.FrameworkAbstraction.Client.Proxies;
