@@ -10,7 +10,7 @@ using Tobii.HgbIRLibrary;
 
 namespace EnvironmentalControlApplication.ViewModels
 {
-    public class BlankRemoteViewModel : RemoteAppBaseViewModel, IBlankRemoteViewModel, IHandle<DeviceBrandMessage>, IHandle<UknownBrandMessage>
+    public class BlankRemoteViewModel : RemoteAppBaseViewModel, IBlankRemoteViewModel, IHandle<DeviceBrandMessage>, IHandle<UnknownBrandMessage>
     {
         private NameDeviceMessage _nameDeviceMessage;
 
@@ -34,7 +34,7 @@ namespace EnvironmentalControlApplication.ViewModels
             SendNameDeviceMessage(message.Brand.Name, message.Brand.DeviceType);
         }
 
-        public void Handle(UknownBrandMessage message)
+        public void Handle(UnknownBrandMessage message)
         {
             SendNameDeviceMessage(message.Brand.Name, message.Brand.DeviceType);
         }

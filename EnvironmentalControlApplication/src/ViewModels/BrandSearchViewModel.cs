@@ -159,10 +159,10 @@ namespace EnvironmentalControlApplication.ViewModels
 
         private void UnknownBrand()
         {
-            var uknownBrandMessage = new UknownBrandMessage(new Brand(BrandName.ToUpper(), new List<int> { 1 }, _deviceTypeMessage.DeviceType));
+            var unknownBrandMessage = new UnknownBrandMessage(new Brand(BrandName.ToUpper(), new List<int> { 1 }, _deviceTypeMessage.DeviceType));
             ChangeEnterExecute(false);
             _onScreenKeyboard.CloseKeyboard();
-            ShowWindow<IUnknownBrandViewModel>(uknownBrandMessage);
+            ShowWindow<IUnknownBrandViewModel>(unknownBrandMessage);
         }
 
         private void ChangeEnterExecute(bool canExecute)

@@ -10,9 +10,9 @@ using Caliburn.Micro;
 
 namespace EnvironmentalControlApplication.ViewModels
 {
-    public class UnknownBrandViewModel : RemoteAppBaseViewModel, IHandle<UknownBrandMessage>, IUnknownBrandViewModel
+    public class UnknownBrandViewModel : RemoteAppBaseViewModel, IHandle<UnknownBrandMessage>, IUnknownBrandViewModel
     {
-        private UknownBrandMessage _uknownBrandMessage;
+        private UnknownBrandMessage _unknownBrandMessage;
         private string _instructions;
 
         public UnknownBrandViewModel(IEventAggregatorWrapper eventAggregator, LocalizedResourceManager resourceManager, IWindowManager windowManager, HostManager hostManager)
@@ -40,12 +40,12 @@ namespace EnvironmentalControlApplication.ViewModels
         {
             TryClose();
             GoAndUpdateMainView();
-            ShowWindow<IBlankRemoteViewModel>(_uknownBrandMessage);
+            ShowWindow<IBlankRemoteViewModel>(_unknownBrandMessage);
         }
 
-        public void Handle(UknownBrandMessage message)
+        public void Handle(UnknownBrandMessage message)
         {
-            _uknownBrandMessage = message;
+            _unknownBrandMessage = message;
             Instructions = Instructions.Replace("{brand-name}", message.Brand.Name.ToUpper());
         }
 

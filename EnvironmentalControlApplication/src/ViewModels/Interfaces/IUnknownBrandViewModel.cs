@@ -1,6 +1,6 @@
 /*
  * Unknown-brand screen: a command, a BlankRemote action taking an untyped argument, and a handler
- * for UknownBrandMessage.
+ * for UnknownBrandMessage.
  */
 using System.Windows.Input;
 using EnvironmentalControlApplication.Interop.Messages;
@@ -13,6 +13,6 @@ namespace EnvironmentalControlApplication.ViewModels.Interfaces
 
         void BlankRemote(object args);
 
-        void Handle(UknownBrandMessage message);
+        void Handle(UnknownBrandMessage message);
     }
 }

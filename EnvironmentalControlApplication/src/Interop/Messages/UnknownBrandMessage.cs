@@ -3,9 +3,9 @@ using Tobii.HgbIRLibrary;
 
 namespace EnvironmentalControlApplication.Interop.Messages
 {
-    public class UknownBrandMessage : IRemoteMessage
+    public class UnknownBrandMessage : IRemoteMessage
     {
-        public UknownBrandMessage(IBrand brand)
+        public UnknownBrandMessage(IBrand brand)
         {
             Brand = brand;
         }
