@@ -1,9 +1,9 @@
 /*
- * Shows the _breadcrumbs list as a horizontal row of buttons, records each value _activeBreadcrumb
+ * Shows the Breadcrumbs list as a horizontal row of buttons, records each value ActiveBreadcrumb
  * takes in VisitedBreadcrumbs, and reports button clicks to the host through BreadcrumbPressed.
  * The host sets the three dependency properties, which bind two-way by default. Change callbacks
- * on _breadcrumbs and _activeBreadcrumb keep the visited list in step. VisitedBreadcrumbs is a
- * single list the control owns for its whole lifetime, and it is emptied only when _breadcrumbs
+ * on Breadcrumbs and ActiveBreadcrumb keep the visited list in step. VisitedBreadcrumbs is a
+ * single list the control owns for its whole lifetime, and it is emptied only when Breadcrumbs
  * becomes null.
  */
 using System;
@@ -21,11 +21,11 @@ namespace EnvironmentalControlApplication.Views.Controls
     public partial class BreadcrumbsControl : UserControl, INotifyPropertyChanged
     {
         /// <summary>
-        /// Registered under the name _breadcrumbs, which is the path the XAML ItemsSource binding
+        /// Registered under the name Breadcrumbs, which is the path the XAML ItemsSource binding
         /// uses. Its callback reacts only when the list is set to null.
         /// </summary>
-        static readonly DependencyProperty _breadcrumbsProperty =
-            DependencyProperty.Register("_breadcrumbs",
+        static readonly DependencyProperty BreadcrumbsProperty =
+            DependencyProperty.Register("Breadcrumbs",
                 typeof(IList<string>),
                 typeof(BreadcrumbsControl),
                 new FrameworkPropertyMetadata(null,
@@ -35,8 +35,8 @@ namespace EnvironmentalControlApplication.Views.Controls
         /// <summary>
         /// Has no change callback, so setting it triggers no work in this class.
         /// </summary>
-        static readonly DependencyProperty _breadcrumbNamesProperty = 
-            DependencyProperty.Register("_breadcrumbNames",
+        static readonly DependencyProperty BreadcrumbNamesProperty = 
+            DependencyProperty.Register("BreadcrumbNames",
             typeof(IDictionary<string, string>),
             typeof(BreadcrumbsControl),
             new FrameworkPropertyMetadata( 
@@ -47,29 +47,29 @@ namespace EnvironmentalControlApplication.Views.Controls
         /// Every change of this value runs ActiveBreadcrumbChanged, which may append the new value
         /// to VisitedBreadcrumbs.
         /// </summary>
-        static readonly DependencyProperty _activeBreadcrumbProperty =
-            DependencyProperty.Register("_activeBreadcrumb", typeof(string),
+        static readonly DependencyProperty ActiveBreadcrumbProperty =
+            DependencyProperty.Register("ActiveBreadcrumb", typeof(string),
                 typeof(BreadcrumbsControl),
                 new FrameworkPropertyMetadata(null,
                     FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
                     ActiveBreadcrumbChanged));
 
-        public IList<string> _breadcrumbs
+        public IList<string> Breadcrumbs
         {
-            get { return GetValue(_breadcrumbsProperty) as IList<string>; }
-            set { SetValue(_breadcrumbsProperty, value); }
+            get { return GetValue(BreadcrumbsProperty) as IList<string>; }
+            set { SetValue(BreadcrumbsProperty, value); }
         }
         
-        public IDictionary<string, string> _breadcrumbNames
+        public IDictionary<string, string> BreadcrumbNames
         {
-            get { return GetValue(_breadcrumbNamesProperty) as IDictionary<string, string>; }
-            set { SetValue(_breadcrumbNamesProperty, value); }
+            get { return GetValue(BreadcrumbNamesProperty) as IDictionary<string, string>; }
+            set { SetValue(BreadcrumbNamesProperty, value); }
         }
 
-        public string _activeBreadcrumb
+        public string ActiveBreadcrumb
         {
-            get { return (string)GetValue(_activeBreadcrumbProperty); }
-            set { SetValue(_activeBreadcrumbProperty, value); }
+            get { return (string)GetValue(ActiveBreadcrumbProperty); }
+            set { SetValue(ActiveBreadcrumbProperty, value); }
         }
 
         /// <summary>
@@ -106,10 +106,10 @@ namespace EnvironmentalControlApplication.Views.Controls
             // Duplicates are skipped, so with A then B visited, setting A again leaves the list as
             // A, B. A null active value is stored once, like any other string.
             if (!breadcrumbsControl.VisitedBreadcrumbs
-                 .Contains(breadcrumbsControl._activeBreadcrumb))
+                 .Contains(breadcrumbsControl.ActiveBreadcrumb))
             {
                 breadcrumbsControl.VisitedBreadcrumbs
-                      .Add(breadcrumbsControl._activeBreadcrumb);
+                      .Add(breadcrumbsControl.ActiveBreadcrumb);
             }
 
             // Raised even when nothing was added, so listeners re-read the list on every change of
@@ -127,7 +127,7 @@ namespace EnvironmentalControlApplication.Views.Controls
 
             // Only a null list clears the history. Swapping in a different list keeps earlier
             // visits, and no PropertyChanged is raised after clearing.
-            if (breadcrumbsControl._breadcrumbs == null)
+            if (breadcrumbsControl.Breadcrumbs == null)
             {
                 breadcrumbsControl.VisitedBreadcrumbs.Clear();
             }
