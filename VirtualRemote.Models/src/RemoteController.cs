@@ -106,8 +106,8 @@ namespace VirtualRemote.Models
                 return;
             }
             var rb = Buttons[padName].First(b => b.ButtonId.Id == button.ButtonId.Id);
-            var indx = Buttons[padName].IndexOf(rb);
-            Buttons[padName][indx] = button;
+            var index = Buttons[padName].IndexOf(rb);
+            Buttons[padName][index] = button;
         }
 
         public void AddButtons(PadName padName, List<IRemoteButton> buttons)

@@ -27,11 +27,11 @@ namespace VirtualRemote.Models
             }
             set
             {
-                var locked = 0;
-                while (_current.Value != value && locked < _remoteControllers.Count)
+                var steps = 0;
+                while (_current.Value != value && steps < _remoteControllers.Count)
                 {
                     Next();
-                    locked++;
+                    steps++;
                 }
             }
         }
@@ -93,11 +93,11 @@ namespace VirtualRemote.Models
             return _current;
         }
 
-        public void AddRange(IEnumerable<IRemoteController> remoteController)
+        public void AddRange(IEnumerable<IRemoteController> remoteControllers)
         {
-            foreach (var remoteCtr in remoteController)
+            foreach (var remoteController in remoteControllers)
             {
-                _current = _remoteControllers.Count == 0 ? _remoteControllers.AddFirst(remoteCtr) : _remoteControllers.AddAfter(_current, remoteCtr);
+                _current = _remoteControllers.Count == 0 ? _remoteControllers.AddFirst(remoteController) : _remoteControllers.AddAfter(_current, remoteController);
             }
         }
 

@@ -3,7 +3,7 @@ using System.Windows.Controls;
 namespace EnvironmentalControlApplication.Views
 {
     /// <summary>
-    /// Interaltion logic for CreateNewRemoteView.xaml
+    /// Interaction logic for CreateNewRemoteView.xaml
     /// </summary>
     public partial class CreateNewRemoteView : UserControl
     {

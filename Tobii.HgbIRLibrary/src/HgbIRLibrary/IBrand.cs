@@ -3,13 +3,13 @@ using System.Collections.Generic;
 namespace Tobii.HgbIRLibrary
 {
     /// <summary>
-    /// Representes a set of predefined signals for a specific brand and device type
+    /// Represents a set of predefined signals for a specific brand and device type
     /// i.e "Panasonic TV".
     /// </summary>
     public interface IBrand
     {
         /// <summary>
-        /// Name if the brand A-Z
+        /// Name of the brand A-Z
         /// </summary>
         string Name { get; }
 

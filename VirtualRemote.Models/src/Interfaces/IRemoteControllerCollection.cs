@@ -15,7 +15,7 @@ namespace VirtualRemote.Models.Interfaces
 
         IRemoteController Next();
         LinkedListNode<IRemoteController> Add(IRemoteController remoteController);
-        void AddRange(IEnumerable<IRemoteController> remoteController);
+        void AddRange(IEnumerable<IRemoteController> remoteControllers);
         bool Remove(IRemoteController remoteController);
         int CountNotBrandedOfType(DeviceType deviceType);
     }

@@ -58,7 +58,7 @@ namespace EnvironmentalControlApplication.Views.Controls
 
             var windowLong = NativeMethods.GetWindowLong(handle, (int)GWLParameter.GWL_STYLE);
 
-            return windowLong == 0x94000000u;
+            return windowLong == NativeMethods.WS_VISIBLE;
         }
     }
 }
