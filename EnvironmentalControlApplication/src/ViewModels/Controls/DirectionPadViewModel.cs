@@ -22,19 +22,19 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
 
         protected override List<IRemoteButton> GetCustomizedButtons()
         {
-            ButtonId leftId = new ButtonId(PadButton.DirectionGhost0);
-            ButtonId rightId = new ButtonId(PadButton.DirectionGhost1);
-            ButtonId upId = new ButtonId(PadButton.DirectionGhost2);
-            ButtonId downId = new ButtonId(PadButton.DirectionGhost3);
-            ButtonId okId = new ButtonId(PadButton.DirectionGhost4);
+            ButtonId ghost0Id = new ButtonId(PadButton.DirectionGhost0);
+            ButtonId ghost1Id = new ButtonId(PadButton.DirectionGhost1);
+            ButtonId ghost2Id = new ButtonId(PadButton.DirectionGhost2);
+            ButtonId ghost3Id = new ButtonId(PadButton.DirectionGhost3);
+            ButtonId ghost4Id = new ButtonId(PadButton.DirectionGhost4);
 
-            IRemoteButton left = new RemoteButton(leftId);
-            IRemoteButton right = new RemoteButton(rightId);
-            IRemoteButton up = new RemoteButton(upId);
-            IRemoteButton down = new RemoteButton(downId);
-            IRemoteButton ok = new RemoteButton(okId);
+            IRemoteButton ghost0 = new RemoteButton(ghost0Id);
+            IRemoteButton ghost1 = new RemoteButton(ghost1Id);
+            IRemoteButton ghost2 = new RemoteButton(ghost2Id);
+            IRemoteButton ghost3 = new RemoteButton(ghost3Id);
+            IRemoteButton ghost4 = new RemoteButton(ghost4Id);
 
-            return new List<IRemoteButton>() { left, right, up, down, ok };
+            return new List<IRemoteButton>() { ghost0, ghost1, ghost2, ghost3, ghost4 };
         }
 
     }

@@ -28,9 +28,9 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             ButtonId sevenId = new ButtonId(PadButton.Generic7);
             ButtonId eightId = new ButtonId(PadButton.Generic8);
             ButtonId nineId = new ButtonId(PadButton.Generic9);
-            ButtonId aId = new ButtonId(PadButton.Generic10);
-            ButtonId bId = new ButtonId(PadButton.Generic11);
-            ButtonId cId = new ButtonId(PadButton.Generic12);
+            ButtonId tenId = new ButtonId(PadButton.Generic10);
+            ButtonId elevenId = new ButtonId(PadButton.Generic11);
+            ButtonId twelveId = new ButtonId(PadButton.Generic12);
 
             IRemoteButton one = new RemoteButton(oneId);
             IRemoteButton two = new RemoteButton(twoId);
@@ -41,9 +41,9 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             IRemoteButton seven = new RemoteButton(sevenId);
             IRemoteButton eight = new RemoteButton(eightId);
             IRemoteButton nine = new RemoteButton(nineId);
-            IRemoteButton a = new RemoteButton(aId);
-            IRemoteButton b = new RemoteButton(bId);
-            IRemoteButton c = new RemoteButton(cId);
+            IRemoteButton ten = new RemoteButton(tenId);
+            IRemoteButton eleven = new RemoteButton(elevenId);
+            IRemoteButton twelve = new RemoteButton(twelveId);
 
             CurrentRemote.AddButtons(Name,new List<IRemoteButton>());
             CurrentRemote.AddButton(Name,one);
@@ -55,9 +55,9 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             CurrentRemote.AddButton(Name,seven);
             CurrentRemote.AddButton(Name,eight);
             CurrentRemote.AddButton(Name,nine);
-            CurrentRemote.AddButton(Name, a);
-            CurrentRemote.AddButton(Name, b);
-            CurrentRemote.AddButton(Name, c);
+            CurrentRemote.AddButton(Name, ten);
+            CurrentRemote.AddButton(Name, eleven);
+            CurrentRemote.AddButton(Name, twelve);
             Buttons = new System.Collections.ObjectModel.ObservableCollection<VirtualRemote.Models.Interfaces.IRemoteButton>(CurrentRemote.Buttons[Name]);
         }
     }

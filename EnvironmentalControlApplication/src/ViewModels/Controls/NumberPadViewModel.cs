@@ -66,44 +66,44 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
 
         public override void CreateButtonSet()
         {
-            ButtonId zeroId = new ButtonId(PadButton.Key1);
-            ButtonId oneId = new ButtonId(PadButton.Key2);
-            ButtonId twoId = new ButtonId(PadButton.Key3);
-            ButtonId threeId = new ButtonId(PadButton.Key4);
-            ButtonId fourId = new ButtonId(PadButton.Key5);
-            ButtonId fiveId = new ButtonId(PadButton.Key6);
-            ButtonId sixId = new ButtonId(PadButton.Key7);
-            ButtonId sevenId = new ButtonId(PadButton.Key8);
-            ButtonId eightId = new ButtonId(PadButton.Key9);
-            ButtonId nineId = new ButtonId(PadButton.Key0);
+            ButtonId key1Id = new ButtonId(PadButton.Key1);
+            ButtonId key2Id = new ButtonId(PadButton.Key2);
+            ButtonId key3Id = new ButtonId(PadButton.Key3);
+            ButtonId key4Id = new ButtonId(PadButton.Key4);
+            ButtonId key5Id = new ButtonId(PadButton.Key5);
+            ButtonId key6Id = new ButtonId(PadButton.Key6);
+            ButtonId key7Id = new ButtonId(PadButton.Key7);
+            ButtonId key8Id = new ButtonId(PadButton.Key8);
+            ButtonId key9Id = new ButtonId(PadButton.Key9);
+            ButtonId key0Id = new ButtonId(PadButton.Key0);
             ButtonId clearId = new ButtonId(PadButton.Clear);
             ButtonId enterId = new ButtonId(PadButton.Enter);
 
-            IRemoteButton zero = new RemoteButton(zeroId);
-            IRemoteButton one = new RemoteButton(oneId);
-            IRemoteButton two = new RemoteButton(twoId);
-            IRemoteButton three = new RemoteButton(threeId);
-            IRemoteButton four = new RemoteButton(fourId);
-            IRemoteButton five = new RemoteButton(fiveId);
-            IRemoteButton six = new RemoteButton(sixId);
-            IRemoteButton seven = new RemoteButton(sevenId);
-            IRemoteButton eight = new RemoteButton(eightId);
+            IRemoteButton key1 = new RemoteButton(key1Id);
+            IRemoteButton key2 = new RemoteButton(key2Id);
+            IRemoteButton key3 = new RemoteButton(key3Id);
+            IRemoteButton key4 = new RemoteButton(key4Id);
+            IRemoteButton key5 = new RemoteButton(key5Id);
+            IRemoteButton key6 = new RemoteButton(key6Id);
+            IRemoteButton key7 = new RemoteButton(key7Id);
+            IRemoteButton key8 = new RemoteButton(key8Id);
+            IRemoteButton key9 = new RemoteButton(key9Id);
             IRemoteButton clear = new RemoteButton(clearId, ButtonType.SelfLearned, false, ButtonState.Programmed);
-            IRemoteButton nine = new RemoteButton(nineId);
+            IRemoteButton key0 = new RemoteButton(key0Id);
             IRemoteButton enter = new RemoteButton(enterId, ButtonType.SelfLearned, false, ButtonState.Programmed);
 
             CurrentRemote.AddButtons(Name, new List<IRemoteButton>());
-            CurrentRemote.AddButton(Name,zero);
-            CurrentRemote.AddButton(Name,one);
-            CurrentRemote.AddButton(Name,two);
-            CurrentRemote.AddButton(Name,three);
-            CurrentRemote.AddButton(Name,four);
-            CurrentRemote.AddButton(Name,five);
-            CurrentRemote.AddButton(Name,six);
-            CurrentRemote.AddButton(Name,seven);
-            CurrentRemote.AddButton(Name,eight);
+            CurrentRemote.AddButton(Name,key1);
+            CurrentRemote.AddButton(Name,key2);
+            CurrentRemote.AddButton(Name,key3);
+            CurrentRemote.AddButton(Name,key4);
+            CurrentRemote.AddButton(Name,key5);
+            CurrentRemote.AddButton(Name,key6);
+            CurrentRemote.AddButton(Name,key7);
+            CurrentRemote.AddButton(Name,key8);
+            CurrentRemote.AddButton(Name,key9);
             CurrentRemote.AddButton(Name, clear);
-            CurrentRemote.AddButton(Name,nine);
+            CurrentRemote.AddButton(Name,key0);
             CurrentRemote.AddButton(Name, enter);
             Buttons = new System.Collections.ObjectModel.ObservableCollection<VirtualRemote.Models.Interfaces.IRemoteButton>(CurrentRemote.Buttons[Name]);
         }

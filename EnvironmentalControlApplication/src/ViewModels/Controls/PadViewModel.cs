@@ -57,7 +57,7 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             get { return CurrentRemote.IsInTestMode; }
         }
 
-        public bool IsInEdittingMode
+        public bool IsInEditingMode
         {
             get { return IsInEditMode; }
         }
@@ -110,7 +110,7 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             bool hasGaze = eventArgs.HasGaze;
             Button btn = (Button)eventArgs.Source;
             _button = btn.CommandParameter;
-            if ((_button is IRemoteButton) && !IsInEdittingMode)
+            if ((_button is IRemoteButton) && !IsInEditingMode)
             {
                 if (!hasGaze)
                 {
@@ -133,7 +133,7 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
         {
             UpdateButtonsImpl();
             NotifyOfPropertyChange("IsInTestMode");
-            NotifyOfPropertyChange("IsInEdittingMode");
+            NotifyOfPropertyChange("IsInEditingMode");
         }
 
         /// <summary>

@@ -38,7 +38,7 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             var shuffleButtonId = new ButtonId(PadButton.Shuffle);
             var pauseButtonId = new ButtonId(PadButton.Pause);
             var subsButtonId = new ButtonId(PadButton.Subtitles);
-            var repeatButtonId = new ButtonId(PadButton.Record);
+            var recordButtonId = new ButtonId(PadButton.Record);
 
             var empty1ButtonId = new ButtonId(PadButton.PlayPauseGhost0);
             var empty2ButtonId = new ButtonId(PadButton.PlayPauseGhost1);
@@ -72,7 +72,7 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             var stopButton = new RemoteButton(stopButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             stopButton.IconName = "StopIcon";
             stopButton.IconGeometry = GetIcon(stopButton.IconName);
-            var recordButton = new RemoteButton(repeatButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
+            var recordButton = new RemoteButton(recordButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             recordButton.IconName = "RecordIcon";
             recordButton.IconGeometry = GetIcon(recordButton.IconName);
 

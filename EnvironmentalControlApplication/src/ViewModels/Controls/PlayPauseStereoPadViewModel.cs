@@ -36,7 +36,7 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             var skipButtonId = new ButtonId(PadButton.Pgup);
             var shuffleButtonId = new ButtonId(PadButton.Shuffle);
             var pauseButtonId = new ButtonId(PadButton.Pause);
-            var repeatButtonId = new ButtonId(PadButton.Record);
+            var recordButtonId = new ButtonId(PadButton.Record);
 
             var empty1ButtonId = new ButtonId(PadButton.PlayPauseGhost0);
             var empty2ButtonId = new ButtonId(PadButton.PlayPauseGhost1);
@@ -69,9 +69,9 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             var stopButton = new RemoteButton(stopButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
             stopButton.IconName = "StopIcon";
             stopButton.IconGeometry = GetIcon(stopButton.IconName);
-            var repeatButton = new RemoteButton(repeatButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
-            repeatButton.IconName = "RecordIcon";
-            repeatButton.IconGeometry = GetIcon(repeatButton.IconName);
+            var recordButton = new RemoteButton(recordButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
+            recordButton.IconName = "RecordIcon";
+            recordButton.IconGeometry = GetIcon(recordButton.IconName);
 
             CurrentRemote.AddButtons(Name, new List<IRemoteButton>());
             CurrentRemote.AddButton(Name, rewindButton);
@@ -82,7 +82,7 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
             CurrentRemote.AddButton(Name, skipButton);
             CurrentRemote.AddButton(Name, shuffleButton);
             CurrentRemote.AddButton(Name, pauseButton);
-            CurrentRemote.AddButton(Name, repeatButton);
+            CurrentRemote.AddButton(Name, recordButton);
             CurrentRemote.AddButton(Name, new RemoteButton(empty1ButtonId, ButtonType.SelfLearned, false, ButtonState.Unprogrammed));
             CurrentRemote.AddButton(Name, new RemoteButton(empty2ButtonId, ButtonType.SelfLearned, false, ButtonState.Unprogrammed));
             CurrentRemote.AddButton(Name, new RemoteButton(empty3ButtonId, ButtonType.SelfLearned, false, ButtonState.Unprogrammed));

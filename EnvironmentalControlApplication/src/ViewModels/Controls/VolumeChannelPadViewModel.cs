@@ -22,11 +22,11 @@ namespace EnvironmentalControlApplication.ViewModels.Controls
 
         protected override List<IRemoteButton> GetCustomizedButtons()
         {
-            var prevButtonId = new ButtonId(PadButton.VolumeGhost1);
-            var nextButtonId = new ButtonId(PadButton.VolumeGhost2);
-            var previous = new RemoteButton(prevButtonId, ButtonType.SelfLearned, false, ButtonState.Unprogrammed);
-            var next = new RemoteButton(nextButtonId, ButtonType.SelfLearned, false, ButtonState.Unprogrammed);
-            return new List<IRemoteButton> { previous, next };
+            var ghost1ButtonId = new ButtonId(PadButton.VolumeGhost1);
+            var ghost2ButtonId = new ButtonId(PadButton.VolumeGhost2);
+            var ghost1 = new RemoteButton(ghost1ButtonId, ButtonType.SelfLearned, false, ButtonState.Unprogrammed);
+            var ghost2 = new RemoteButton(ghost2ButtonId, ButtonType.SelfLearned, false, ButtonState.Unprogrammed);
+            return new List<IRemoteButton> { ghost1, ghost2 };
         }
     }
 }

@@ -65,11 +65,11 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
             buttonsList.Add(new Tuple<string, string>("VolumeUpIcon", _localizedResourceManager.GetTranslation("Icon.VolumeUp")));
             buttonsList.Add(new Tuple<string, string>("VolumeDownIcon", _localizedResourceManager.GetTranslation("Icon.VolumeDown")));
 
-            var emptyButtonId = new ButtonId(PadButton.IconButton);
+            var iconButtonId = new ButtonId(PadButton.IconButton);
 
             foreach (var buttonListing in buttonsList)
             {
-                var button = new IconButton(emptyButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
+                var button = new IconButton(iconButtonId, ButtonType.SelfLearned, true, ButtonState.Unprogrammed);
                 button.IconName = buttonListing.Item1;
                 button.IconGeometry = (Geometry)dictionary[buttonListing.Item1];
                 button.Label = buttonListing.Item2;
@@ -77,7 +77,7 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
                 iconButtons.Add(button);
             }
 
-            var emptyButton = new IconButton(emptyButtonId, ButtonType.SelfLearned, false, ButtonState.Unprogrammed);
+            var emptyButton = new IconButton(iconButtonId, ButtonType.SelfLearned, false, ButtonState.Unprogrammed);
             emptyButton.Label = string.Empty;
             iconButtons.Add(emptyButton);
             iconButtons.Add(emptyButton);

@@ -205,7 +205,7 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
 
         public virtual bool IsFirstRowTextVisible
         {
-            get { return Row == 0 ? true : false; }
+            get { return Row == 0; }
         }
 
         public virtual bool IsOtherRowsTextVisible
@@ -215,27 +215,27 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
 
         public bool IsNewSignalFirstRowTextVisible
         {
-            get { return Row == 0 && IsNewSignalVisible ? true : false; }
+            get { return Row == 0 && IsNewSignalVisible; }
         }
 
         public bool IsNewSignalTextVisible
         {
-            get { return Row != 0 && IsNewSignalVisible ? true : false; }
+            get { return Row != 0 && IsNewSignalVisible; }
         }
 
         public bool IsDeleteFirstRowTextVisible
         {
-            get { return Row == 0 && IsDeleteVisible ? true : false; }
+            get { return Row == 0 && IsDeleteVisible; }
         }
 
         public bool IsDeleteTextVisible
         {
-            get { return Row != 0 && IsDeleteVisible ? true : false; }
+            get { return Row != 0 && IsDeleteVisible; }
         }
 
         public virtual bool IsChangeIconTextVisible
         {
-            get { return RemoteButton.IsProgrammed == ButtonState.Programmed ? true : false; }
+            get { return RemoteButton.IsProgrammed == ButtonState.Programmed; }
         }
 
         public bool IsProgramVisible
@@ -255,9 +255,9 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
             {
                 bool isProgrammed = RemoteButton.IsProgrammed == ButtonState.Programmed;
                 bool isEmpty = string.IsNullOrWhiteSpace(RemoteButton.Label) && !RemoteButton.HasIcon;
-                bool isMainPad = _padName == PadName.Number;
+                bool isNumberPad = _padName == PadName.Number;
                 
-                return isProgrammed && !isEmpty && !isMainPad;
+                return isProgrammed && !isEmpty && !isNumberPad;
             }
         }
 
@@ -284,7 +284,7 @@ namespace EnvironmentalControlApplication.ViewModels.Edit
                 var isEnterOrClearButton = _padName == PadName.Number &&
                                            (_button.ButtonId.Id == "Enter" ||
                                             _button.ButtonId.Id == "Clear");
-                return RemoteButton.IsProgrammed == ButtonState.Programmed && !isEnterOrClearButton ? true : false;
+                return RemoteButton.IsProgrammed == ButtonState.Programmed && !isEnterOrClearButton;
             }
         }
 
