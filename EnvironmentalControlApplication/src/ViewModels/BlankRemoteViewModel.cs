@@ -31,15 +31,15 @@ namespace EnvironmentalControlApplication.ViewModels
 
         public void Handle(DeviceBrandMessage message)
         {
-            SendNameDeviceMessage(message.Brand.Name, message.Brand.DeviceType);
+            PrepareNameDeviceMessage(message.Brand.Name, message.Brand.DeviceType);
         }
 
         public void Handle(UnknownBrandMessage message)
         {
-            SendNameDeviceMessage(message.Brand.Name, message.Brand.DeviceType);
+            PrepareNameDeviceMessage(message.Brand.Name, message.Brand.DeviceType);
         }
 
-        private void SendNameDeviceMessage(string name, DeviceType type)
+        private void PrepareNameDeviceMessage(string name, DeviceType type)
         {
             _nameDeviceMessage = new NameDeviceMessage(name, type, 0, true);
         }

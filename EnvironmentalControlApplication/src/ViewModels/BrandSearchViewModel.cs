@@ -69,7 +69,7 @@ namespace EnvironmentalControlApplication.ViewModels
             set
             {
                 _brandName = value;
-                GetBrands();
+                FilterBrands();
                 NotifyOfPropertyChange(() => BrandName);
             }
         }
@@ -101,8 +101,7 @@ namespace EnvironmentalControlApplication.ViewModels
 
         public void BrandActivated(object args)
         {
-             var selectedBrand = args as IBrand;
-             OnBrandChosen(selectedBrand);
+             OnBrandChosen(args as IBrand);
         }
 
         public void OnBrandChosenWithMouse(IBrand brand)
@@ -176,7 +175,7 @@ namespace EnvironmentalControlApplication.ViewModels
             return _canEnterExecute;
         }
 
-        private void GetBrands()
+        private void FilterBrands()
         {
             Brands.Clear();
             _brandsList.Where(n => n.Name.StartsWith(BrandName.ToUpper()))

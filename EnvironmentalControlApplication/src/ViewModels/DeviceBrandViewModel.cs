@@ -54,8 +54,7 @@ namespace EnvironmentalControlApplication.ViewModels
 
         public void ButtonActivated(object args)
         {
-            var buttonClicked = args as string;
-            ButtonClicked(buttonClicked);
+            ButtonClicked(args as string);
         }
 
         public void ButtonClicked(string name)

@@ -8,22 +8,22 @@ namespace EnvironmentalControlApplication.ViewModels
 {
     public class FoundRemotesViewModel : RemoteAppBaseViewModel, IHandle<RemotesCountMessage>
     {
+        private string _pluralHeader;
         private string _foundRemotes;
-        private string _foundRemotesCounted;
         private string _foundRemotesInstructions;
 
         public FoundRemotesViewModel(IEventAggregatorWrapper eventAggregator, LocalizedResourceManager resourceManager, HostManager hostManager)
             : base(eventAggregator, resourceManager, hostManager)
         {
-            _foundRemotes = LocalResourceManager.GetTranslation("FoundRemotes.Plural.Header");
+            _pluralHeader = LocalResourceManager.GetTranslation("FoundRemotes.Plural.Header");
         }
 
         public string FoundRemotes
         {
-            get { return _foundRemotesCounted; }
+            get { return _foundRemotes; }
             set
             {
-                _foundRemotesCounted = value;
+                _foundRemotes = value;
                 NotifyOfPropertyChange("FoundRemotes");
             }
         }
@@ -47,7 +47,7 @@ namespace EnvironmentalControlApplication.ViewModels
             }
             else
             {
-                FoundRemotes = _foundRemotes.Replace("{device-count}", message.Count.ToString());
+                FoundRemotes = _pluralHeader.Replace("{device-count}", message.Count.ToString());
                 FoundRemotesInstructions = LocalResourceManager.GetTranslation("FoundRemotes.Plural.Instructions");
             }
         }

@@ -22,7 +22,7 @@ namespace EnvironmentalControlApplication.ViewModels
             HostManager hostManager)
             : base(eventAggregatorWrapper, localizedResourceManager, hostManager)
         {
-            Activated += ToastMessageViewModel_Activated;
+            Activated += LoadingSpinnerViewModel_Activated;
             _timer = timer;
             Timeout = DefaultPopupShowingTimeout;
         }
@@ -37,11 +37,11 @@ namespace EnvironmentalControlApplication.ViewModels
             TryClose();
         }
 
-        private void ToastMessageViewModel_Activated(Object sender, ActivationEventArgs e)
+        private void LoadingSpinnerViewModel_Activated(Object sender, ActivationEventArgs e)
         {
             if (_timer != null && !_timer.InRun)
             {
-                _timer.Start(new TimerCallback(TimerElapsed), null, Timeout, System.Threading.Timeout.Infinite);
+                _timer.Start(TimerElapsed, null, Timeout, System.Threading.Timeout.Infinite);
             }
         }
 

@@ -70,8 +70,8 @@ namespace EnvironmentalControlApplication.ViewModels
         private readonly IApplicationInstanceLifetimeCoordinator _lifetimeCoordinator;
         private readonly ScreenProvider _screenProvider;
         /// <summary>
-        /// Backs IsNotInPausedState and starts false, so without an initialized settings host the
-        /// view reports the paused state.
+        /// Backs IsNotInPausedState and starts true, so without an initialized settings host the
+        /// view reports the unpaused state.
         /// </summary>
         private bool _isNotPaused = true;
         /// <summary>

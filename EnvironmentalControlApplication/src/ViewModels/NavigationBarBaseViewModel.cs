@@ -186,8 +186,7 @@ namespace EnvironmentalControlApplication.ViewModels
                 RemoteControllerCollection.Previous();
                 CurrentRemoteDeviceName = CurrentRemote.Name;
                 CurrentRemoteDeviceBrand = CurrentRemote.Brand;
-                var deviceMessage = new ChangeDeviceMessage(ChangeDirection.Previous);
-                EventAggregatorWrapper.PublishOnUIThread(deviceMessage);
+                EventAggregatorWrapper.PublishOnUIThread(new ChangeDeviceMessage(ChangeDirection.Previous));
             }
         }
 
@@ -198,8 +197,7 @@ namespace EnvironmentalControlApplication.ViewModels
                 RemoteControllerCollection.Next();
                 CurrentRemoteDeviceName = CurrentRemote.Name;
                 CurrentRemoteDeviceBrand = CurrentRemote.Brand;
-                var deviceMessage = new ChangeDeviceMessage(ChangeDirection.Next);
-                EventAggregatorWrapper.PublishOnUIThread(deviceMessage);
+                EventAggregatorWrapper.PublishOnUIThread(new ChangeDeviceMessage(ChangeDirection.Next));
             }
         }
     }

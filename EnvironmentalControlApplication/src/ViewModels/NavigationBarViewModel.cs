@@ -112,8 +112,7 @@ namespace EnvironmentalControlApplication.ViewModels
         ///</summary>
         public void MinimizeApplication(Object args)
         {
-            var minimizeMessage = new MinimizeMessage();
-            EventAggregatorWrapper.PublishOnUIThread(minimizeMessage);
+            EventAggregatorWrapper.PublishOnUIThread(new MinimizeMessage());
         }
 
         /// <summary>

@@ -135,11 +135,11 @@ namespace EnvironmentalControlApplication.ViewModels
 
         public void UseRemote(object args)
         {
-            var storedRemoteControllerIndex = _deviceBrand.RemoteControlIndexes.Count;
-            var brandIndex = _allRemotes.FindIndex(r => r.IsSelected)+1;
-            var name = new NameDeviceMessage(_deviceBrand.Name, _deviceBrand.DeviceType, brandIndex, storedRemoteControllerIndex, CurrentRemote.ModelIndex, true);
+            var totalNrInLibrary = _deviceBrand.RemoteControlIndexes.Count;
+            var nrOfTries = _allRemotes.FindIndex(r => r.IsSelected)+1;
+            var nameDeviceMessage = new NameDeviceMessage(_deviceBrand.Name, _deviceBrand.DeviceType, nrOfTries, totalNrInLibrary, CurrentRemote.ModelIndex, true);
             ExitTesting(null);
-            this.ShowWindow<IDeviceTestSuccessViewModel>(name);
+            this.ShowWindow<IDeviceTestSuccessViewModel>(nameDeviceMessage);
 
         }
 
@@ -218,11 +218,11 @@ namespace EnvironmentalControlApplication.ViewModels
         {
             var remoteIndexList = brand.RemoteControlIndexes.Distinct().ToList();
             var numberPages = ((remoteIndexList.Count - 1) / RemotesPerPage) + 1;
-            var deviceName = brand.Name; 
+            var brandName = brand.Name; 
 
             for (var i = 0; i < (numberPages * RemotesPerPage); i++)
             {
-                _allRemotes.Add(new PreprogrammedRemoteButtonViewModel(deviceName, (i+1).ToString(), brand.DeviceType));
+                _allRemotes.Add(new PreprogrammedRemoteButtonViewModel(brandName, (i+1).ToString(), brand.DeviceType));
                 if (i < remoteIndexList.Count)
                 {
                     _allRemotes[i].ModelIndex = remoteIndexList[i];

@@ -69,7 +69,7 @@ namespace EnvironmentalControlApplication.ViewModels
                 {
                     IsSpinnerVisible = true;
 
-                    if (HostManager != null && HostManager.EyeTrackingHost.EyeTracker != null && ((IHost)HostManager.EyeTrackingHost).EngineType == EngineType.Coredevice)
+                    if (HostManager != null && HostManager.EyeTrackingHost.EyeTracker != null && HostManager.EyeTrackingHost.EngineType == EngineType.Coredevice)
                     {
                         HostManager.EyeTrackingHost.EyeTracker.SetIsEnabled(false);
                     }
@@ -93,7 +93,7 @@ namespace EnvironmentalControlApplication.ViewModels
                 }
                 else
                 {
-                    ShowUnsuccessfullPopup();
+                    ShowUnsuccessfulPopup();
                     TryClose();
                     GoAndUpdateMainView();
                 }
@@ -103,7 +103,7 @@ namespace EnvironmentalControlApplication.ViewModels
             }
             finally
             {
-                if (HostManager != null && HostManager.EyeTrackingHost.EyeTracker != null && ((IHost)HostManager.EyeTrackingHost).EngineType == EngineType.Coredevice && _wasEyeTrackerRunning)
+                if (HostManager != null && HostManager.EyeTrackingHost.EyeTracker != null && HostManager.EyeTrackingHost.EngineType == EngineType.Coredevice && _wasEyeTrackerRunning)
                 {
                     HostManager.EyeTrackingHost.EyeTracker.SetIsEnabled(true);
                 }
@@ -155,7 +155,7 @@ namespace EnvironmentalControlApplication.ViewModels
 
             CurrentRemote.SetButton(_programButtonMessage.PadName, button);
 
-            ShowSuccessfullPopup();
+            ShowSuccessfulPopup();
             await SaveApplicationState();
 
             if (_programButtonMessage.Reprogramming)
@@ -166,14 +166,14 @@ namespace EnvironmentalControlApplication.ViewModels
             GoAndUpdateMainView();
         }
 
-        private void ShowSuccessfullPopup()
+        private void ShowSuccessfulPopup()
         {
             string header = LocalResourceManager.GetTranslation("SuccessfulProg.Header");
             string instructions = LocalResourceManager.GetTranslation("SuccessfulProg.Instructions");
             _windowService.ShowToastMessage(header, instructions);
         }
 
-        private void ShowUnsuccessfullPopup()
+        private void ShowUnsuccessfulPopup()
         {
             string header = LocalResourceManager.GetTranslation("UnsuccessfulProg.Header");
             string instructions = LocalResourceManager.GetTranslation("UnsuccessfulProg.Instructions");

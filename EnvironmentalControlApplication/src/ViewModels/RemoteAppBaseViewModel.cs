@@ -238,12 +238,12 @@ namespace EnvironmentalControlApplication.ViewModels
         {
             // Services are resolved from the IoC container on every call rather than stored on the
             // instance.
-            var itemTypeDefintionSerializer = IoC.Get<IRemoteSerializer>();
+            var remoteSerializer = IoC.Get<IRemoteSerializer>();
             var errorMessageWindowProvider = IoC.Get<IErrorMessageWindowProvider>();
             var crashLogger = IoC.Get<ICrashLogger>();
             try
             {
-                await itemTypeDefintionSerializer.Save();
+                await remoteSerializer.Save();
             }
             catch (DiskFullException ex)
             {

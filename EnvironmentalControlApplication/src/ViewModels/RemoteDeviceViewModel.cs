@@ -337,16 +337,16 @@ namespace EnvironmentalControlApplication.ViewModels
 					    EventAggregatorWrapper.PublishOnUIThread(editMiddleMessage);
 						break;
                     case PadPosition.Right:
-                        // Presses from the Right or RightVolume pad open the volume and channel
-                        // editor; any other pad in this slot opens the general right-pad editor.
-                        // For example, a Fan's HeaterVentilatorRight pad goes to
-                        // RightPadEditViewModel, while a TV's Right pad goes to
+                        // Presses from the VolumeChannel or CableBoxVolume pad open the volume and
+                        // channel editor; any other pad in this slot opens the general right-pad
+                        // editor. For example, the blank template's Generic3 pad goes to
+                        // RightPadEditViewModel, while a TV's VolumeChannel pad goes to
                         // VolumeChannelPadEditViewModel.
                         if (message.PadName!=PadName.VolumeChannel && message.PadName!=PadName.CableBoxVolume)
                         {
-					        var editRightMessage1 = new EditButtonMessage(remoteButton, RightPad.Name, PadPosition.Right, RightPad.GetButtonPosition(remoteButton.ButtonId));
+					        var editRightMessage = new EditButtonMessage(remoteButton, RightPad.Name, PadPosition.Right, RightPad.GetButtonPosition(remoteButton.ButtonId));
 							EventAggregatorWrapper.PublishOnUIThread( new ChangePageMessage( typeof( RightPadEditViewModel ) ) );
-							EventAggregatorWrapper.PublishOnUIThread(editRightMessage1);
+							EventAggregatorWrapper.PublishOnUIThread(editRightMessage);
                         }
                         else
                         {
@@ -425,10 +425,7 @@ namespace EnvironmentalControlApplication.ViewModels
                 ? "GENERIC"
                 : CurrentRemote.TypeText;
 
-            int nrOfTries = message.NrOfTries;
-            int totalNrInLibrary = message.TotalNrInLibrary;
-
-            var deviceAdded = new DeviceAdded(deviceType, deviceBrand, CurrentRemote.ModelIndex, nrOfTries, totalNrInLibrary);
+            var deviceAdded = new DeviceAdded(deviceType, deviceBrand, CurrentRemote.ModelIndex, message.NrOfTries, message.TotalNrInLibrary);
             // Published on a background thread so that reporting does not run on the UI thread.
             EventAggregatorWrapper.PublishOnBackgroundThread( deviceAdded );
 
@@ -437,7 +434,7 @@ namespace EnvironmentalControlApplication.ViewModels
 
         /// <summary>
         /// Ends a continuous send, such as one started by ProcessButtonClick for a button of
-        /// Infinite length.
+        /// Continuous length.
         /// </summary>
         public async void Handle( StopSendingMessage message )
         {
@@ -465,13 +462,13 @@ namespace EnvironmentalControlApplication.ViewModels
                 // so higher-priority dispatcher work is processed before it opens.
                 if ( !File.Exists( _remoteSerializer.DataFilePath ) )
                 {
-                    System.Action a = this.ShowWindow<TutorialIntroductionViewModel>;
-                    System.Windows.Threading.Dispatcher.CurrentDispatcher.Invoke(a, System.Windows.Threading.DispatcherPriority.ApplicationIdle);
+                    System.Action showTutorialIntroduction = this.ShowWindow<TutorialIntroductionViewModel>;
+                    System.Windows.Threading.Dispatcher.CurrentDispatcher.Invoke(showTutorialIntroduction, System.Windows.Threading.DispatcherPriority.ApplicationIdle);
                 }
 
                 // The eye-tracking notice shows when no eye tracker runs (the NullEngine fallback),
                 // and only while an Application is running.
-                if ( ( (IHost) _remoteDeviceParams.HostManager.EyeTrackingHost ).EngineType == EngineType.NullEngine
+                if ( _remoteDeviceParams.HostManager.EyeTrackingHost.EngineType == EngineType.NullEngine
                      && Application.Current != null )
                 {
                     this.ShowWindow<EyeTrackingMessageViewModel>();
@@ -521,9 +518,7 @@ namespace EnvironmentalControlApplication.ViewModels
         private void ProcessButtonClick( ButtonClickedMessage remoteMessage )
         {
             var button = remoteMessage.RemoteButton;
-            var buttonState = button.IsProgrammed;
-            
-            switch ( buttonState )
+            switch ( button.IsProgrammed )
             {
                 case ButtonState.Unprogrammed:
                 {
@@ -544,7 +539,7 @@ namespace EnvironmentalControlApplication.ViewModels
 						? new HabeySignal( modelIndex, button.ButtonIndex, deviceTypeIndex, (int)button.SignalLength)
 						: new HabeySignal( button.Signal, (int)button.SignalLength );
 
-                    // Infinite-length buttons keep sending until a StopSendingMessage arrives.
+                    // Continuous-length buttons keep sending until a StopSendingMessage arrives.
                     // Neither call is awaited, so the handler returns at once.
                     if ( button.SignalLength == SignalLength.Continuous )
                         _remoteDeviceParams.HabeyIrClient.SendContinuously( signalToSend );
@@ -583,21 +578,10 @@ namespace EnvironmentalControlApplication.ViewModels
             }
             else
             {
-                string name = CurrentRemote.Name;
                 DeviceType deviceType = CurrentRemote.DeviceType;
-                int modelIndex = CurrentRemote.ModelIndex;
-
-                bool isBranded = (!string.IsNullOrEmpty(CurrentRemote.Brand));
                 TestModeTextVisible = CurrentRemote.IsInTestMode;
 
-                if ( isBranded )
-                    name = CurrentRemote.Brand;
-
-                // Only the message's DeviceType is used below; the name and brand it carries are
-                // not read further here.
-                var message = new NameDeviceMessage( name, deviceType, modelIndex, isBranded );
-
-                SetPadsForDevice( message.DeviceType );
+                SetPadsForDevice( deviceType );
 
                 // Mapping runs before the pads refresh, so the refreshed pads reflect it.
                 if ( CurrentRemote.IsPreprogrammed )
@@ -655,34 +639,34 @@ namespace EnvironmentalControlApplication.ViewModels
             switch ( deviceType )
             {
                 case DeviceType.TV:
-                    LeftPad = ButtonPads.First( p => p.Name == PadName.Number ) as Interfaces.IButtonPad;
-                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Direction ) as Interfaces.IButtonPad;
-                    RightPad = ButtonPads.First( p => p.Name == PadName.VolumeChannel ) as Interfaces.IButtonPad;
+                    LeftPad = ButtonPads.First( p => p.Name == PadName.Number );
+                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Direction );
+                    RightPad = ButtonPads.First( p => p.Name == PadName.VolumeChannel );
                     break;
                 case DeviceType.Dvd:
-                    LeftPad = ButtonPads.First( p => p.Name == PadName.PlayPause ) as Interfaces.IButtonPad;
-                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Direction ) as Interfaces.IButtonPad;
-                    RightPad = ButtonPads.First( p => p.Name == PadName.VolumeChannel ) as Interfaces.IButtonPad;
+                    LeftPad = ButtonPads.First( p => p.Name == PadName.PlayPause );
+                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Direction );
+                    RightPad = ButtonPads.First( p => p.Name == PadName.VolumeChannel );
                     break;
                 case DeviceType.CableBox:
-                    LeftPad = ButtonPads.First( p => p.Name == PadName.Number ) as Interfaces.IButtonPad;
-                    MiddlePad = ButtonPads.First( p => p.Name == PadName.CableBoxMiddle ) as Interfaces.IButtonPad;
-                    RightPad = ButtonPads.First( p => p.Name == PadName.CableBoxVolume ) as Interfaces.IButtonPad;
+                    LeftPad = ButtonPads.First( p => p.Name == PadName.Number );
+                    MiddlePad = ButtonPads.First( p => p.Name == PadName.CableBoxMiddle );
+                    RightPad = ButtonPads.First( p => p.Name == PadName.CableBoxVolume );
                     break;
                 case DeviceType.Audio:
-                    LeftPad = ButtonPads.First( p => p.Name == PadName.PlayPauseStereo ) as Interfaces.IButtonPad;
-                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Direction ) as Interfaces.IButtonPad;
-                    RightPad = ButtonPads.First( p => p.Name == PadName.VolumeChannel ) as Interfaces.IButtonPad;
+                    LeftPad = ButtonPads.First( p => p.Name == PadName.PlayPauseStereo );
+                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Direction );
+                    RightPad = ButtonPads.First( p => p.Name == PadName.VolumeChannel );
                     break;
                 case DeviceType.Unsupported:
-                    LeftPad = ButtonPads.First( p => p.Name == PadName.Generic1 ) as Interfaces.IButtonPad;
-                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Generic2 ) as Interfaces.IButtonPad;
-                    RightPad = ButtonPads.First( p => p.Name == PadName.Generic3 ) as Interfaces.IButtonPad;
+                    LeftPad = ButtonPads.First( p => p.Name == PadName.Generic1 );
+                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Generic2 );
+                    RightPad = ButtonPads.First( p => p.Name == PadName.Generic3 );
                     break;
                 default:
-                    LeftPad = ButtonPads.First( p => p.Name == PadName.Number ) as Interfaces.IButtonPad;
-                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Direction ) as Interfaces.IButtonPad;
-                    RightPad = ButtonPads.First( p => p.Name == PadName.VolumeChannel ) as Interfaces.IButtonPad;
+                    LeftPad = ButtonPads.First( p => p.Name == PadName.Number );
+                    MiddlePad = ButtonPads.First( p => p.Name == PadName.Direction );
+                    RightPad = ButtonPads.First( p => p.Name == PadName.VolumeChannel );
                     break;
             }
 

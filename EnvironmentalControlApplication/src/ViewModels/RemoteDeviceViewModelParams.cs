@@ -27,7 +27,7 @@ namespace EnvironmentalControlApplication.ViewModels
                                            List<IButtonPad> buttonPads,
                                            INavigationBarViewModel navigationBar,
                                            IRemoteSerializer remoteSerializer,
-                                           IErrorMessageWindowProvider errrErrorMessageWindowProvider,
+                                           IErrorMessageWindowProvider errorMessageWindowProvider,
                                            HostManager hostManager,
                                            IHabeyIrClient habeyIrClient)
         {
@@ -41,7 +41,7 @@ namespace EnvironmentalControlApplication.ViewModels
             ButtonPads = buttonPads;
             NavigationBar = navigationBar;
             RemoteSerializer = remoteSerializer;
-            ErrorMessageWindowProvider = errrErrorMessageWindowProvider;
+            ErrorMessageWindowProvider = errorMessageWindowProvider;
             HostManager = hostManager;
             HabeyIrClient = habeyIrClient;
         }

@@ -62,7 +62,7 @@ namespace EnvironmentalControlApplication.ViewModels
         {
             if (_timer != null && !_timer.InRun)
             {
-                _timer.Start(TimerElapsed, null, PopupMessageShowingTimeout, -1);
+                _timer.Start(TimerElapsed, null, PopupMessageShowingTimeout, Timeout.Infinite);
             }
         }
 

@@ -38,28 +38,28 @@ namespace EnvironmentalControlApplication.ViewModels
 
         public void Tv(object args)
         {
-            var name = new NameDeviceMessage(LocalResourceManager.GetTranslation("Tv") + " " + NumberOfTypeInCollection(DeviceType.TV), DeviceType.TV, 0, false);
+            var nameDeviceMessage = new NameDeviceMessage(LocalResourceManager.GetTranslation("Tv") + " " + NumberOfTypeInCollection(DeviceType.TV), DeviceType.TV, 0, false);
             EventAggregatorWrapper.PublishOnUIThread(new ChangePageMessage(typeof(RemoteDeviceViewModel)));
-            EventAggregatorWrapper.PublishOnUIThread(name);
+            EventAggregatorWrapper.PublishOnUIThread(nameDeviceMessage);
         }
 
         public void Audio(object args)
         {
-            var name = new NameDeviceMessage(LocalResourceManager.GetTranslation("Audio") + " " + NumberOfTypeInCollection(DeviceType.Audio), DeviceType.Audio, 0, false);
+            var nameDeviceMessage = new NameDeviceMessage(LocalResourceManager.GetTranslation("Audio") + " " + NumberOfTypeInCollection(DeviceType.Audio), DeviceType.Audio, 0, false);
             EventAggregatorWrapper.PublishOnUIThread(new ChangePageMessage(typeof(RemoteDeviceViewModel)));
-            EventAggregatorWrapper.PublishOnUIThread(name);
+            EventAggregatorWrapper.PublishOnUIThread(nameDeviceMessage);
         }
         public void Dvd(object args)
         {
-             var name = new NameDeviceMessage(LocalResourceManager.GetTranslation("Dvd") + " " + NumberOfTypeInCollection(DeviceType.Dvd), DeviceType.Dvd, 0, false);
+             var nameDeviceMessage = new NameDeviceMessage(LocalResourceManager.GetTranslation("Dvd") + " " + NumberOfTypeInCollection(DeviceType.Dvd), DeviceType.Dvd, 0, false);
             EventAggregatorWrapper.PublishOnUIThread(new ChangePageMessage(typeof(RemoteDeviceViewModel)));
-            EventAggregatorWrapper.PublishOnUIThread(name);
+            EventAggregatorWrapper.PublishOnUIThread(nameDeviceMessage);
         }
         public void CableBox(object args)
         {
-            var name = new NameDeviceMessage(LocalResourceManager.GetTranslation("CableBox") + " " + NumberOfTypeInCollection(DeviceType.CableBox),DeviceType.CableBox, 0, false);
+            var nameDeviceMessage = new NameDeviceMessage(LocalResourceManager.GetTranslation("CableBox") + " " + NumberOfTypeInCollection(DeviceType.CableBox),DeviceType.CableBox, 0, false);
             EventAggregatorWrapper.PublishOnUIThread(new ChangePageMessage(typeof(RemoteDeviceViewModel)));
-            EventAggregatorWrapper.PublishOnUIThread(name);
+            EventAggregatorWrapper.PublishOnUIThread(nameDeviceMessage);
         }
         public void BlankTemplate(object args)
         {
