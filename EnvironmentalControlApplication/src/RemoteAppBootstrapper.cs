@@ -225,18 +225,18 @@ namespace EnvironmentalControlApplication
             try
             {
                 _screenProvider = new ScreenProvider();
-                var windowSizeToBeSet = ResizeMode.CanResize;
+                var resizeMode = ResizeMode.CanResize;
 
                 if (TabletPCSupport.IsTabletMode == false)
                 {
-                    windowSizeToBeSet = ResizeMode.NoResize;
+                    resizeMode = ResizeMode.NoResize;
                 }
 
-                var bindings = _screenProvider.GetWindowSettings();
+                var windowSettings = _screenProvider.GetWindowSettings();
 
                 InitializeFontSizeProvider();
 
-                bindings.Add("ResizeMode", windowSizeToBeSet);
+                windowSettings.Add("ResizeMode", resizeMode);
 
                 if (AppSettings.DataCollectingAccepted)
                 {
@@ -244,7 +244,7 @@ namespace EnvironmentalControlApplication
                     InitializeTobiiStatistics();
                 }
 
-                DisplayRootViewFor<MainWindowViewModel>(bindings);
+                DisplayRootViewFor<MainWindowViewModel>(windowSettings);
                 _lifetimeCoordinator.EndInitializing();
 
                 if (!_wasMainWindowEventSet)

@@ -12,8 +12,6 @@ namespace EnvironmentalControlApplication
 {
     public class VirtualRemoteWindowManager : WindowManager
     {
-        private const Int32 WM_WINDOWPOSCHANGED = 0x0047;
-
         private readonly ScreenProvider _screenProvider = new ScreenProvider();
         private Window _mainWindow;
         
@@ -44,18 +42,18 @@ namespace EnvironmentalControlApplication
             }
         }
 
-        private IntPtr WndProc(IntPtr hwnd, Int32 msg, IntPtr widParam, IntPtr lenParam, ref Boolean handled)
+        private IntPtr WndProc(IntPtr hwnd, Int32 msg, IntPtr wParam, IntPtr lParam, ref Boolean handled)
         {
             if (msg == NativeMethods.WM_DISPLAYCHANGE)
             {
-                Int32 mySize = IntPtr.Size == 8 ? (Int32)(lenParam.ToInt64()) : lenParam.ToInt32(); //x64's structure is different from x86's
-                Int32 width = (Int16)(mySize); // width
-                Int32 height = (Int16)(mySize >> 16); // height
+                Int32 displaySize = IntPtr.Size == 8 ? (Int32)(lParam.ToInt64()) : lParam.ToInt32(); //x64's structure is different from x86's
+                Int32 width = (Int16)(displaySize); // width
+                Int32 height = (Int16)(displaySize >> 16); // height
 
                 _screenProvider.UpdateScreenProvider(width, height);
             }
 
-            if (msg == WM_WINDOWPOSCHANGED)
+            if (msg == NativeMethods.WM_WINDOWPOSCHANGED)
             {
                 _screenProvider.UpdateMainWindow();
             }

@@ -190,7 +190,7 @@ namespace EnvironmentalControlApplication.Utilities
                     foreach (var signal in signalsCopy)
                     {
                         // A length of exactly 200 ms counts as the default and uses the overloads
-                        // without a length. A length of 500 ms passes through explicitly.
+                        // without a length. Any other length passes through explicitly.
                         if (signal.SignalLength.HasValue && signal.SignalLength.Value != DEFAULTSIGNALLENGTHINMS)
                         {
                             // Indices take precedence over Value. Signals built from indices have

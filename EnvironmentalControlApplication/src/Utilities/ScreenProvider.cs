@@ -25,7 +25,7 @@ namespace EnvironmentalControlApplication.Utilities
         {
             if (HostManager.IsCreated)
             {
-                _isEyeTrackerInitialized = ((IHost)HostManager.Instance.EyeTrackingHost).EngineType ==
+                _isEyeTrackerInitialized = HostManager.Instance.EyeTrackingHost.EngineType ==
                                            EngineType.EyeTracking;
             }
 

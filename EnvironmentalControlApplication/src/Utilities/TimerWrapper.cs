@@ -26,16 +26,16 @@ namespace EnvironmentalControlApplication.Utilities
         /// <summary>
         /// Starts the specified callback on the given period.
         /// </summary>
-        /// <param name="delegatCallback">The delegat callback.</param>
+        /// <param name="callback">The callback.</param>
         /// <param name="state">The state.</param>
         /// <param name="dueTime">The due time.</param>
         /// <param name="period">The period.</param>
-        public void Start(TimerCallback delegatCallback, object state, int dueTime, int period)
+        public void Start(TimerCallback callback, object state, int dueTime, int period)
         {
             InRun = true;
             if (_timer == null)
             {
-                _timer = new Timer(delegatCallback, state, dueTime, period);
+                _timer = new Timer(callback, state, dueTime, period);
             }
         }
 

@@ -5,11 +5,11 @@ namespace EnvironmentalControlApplication.Interop.Messages
 {
     public class DeviceNotInLibraryMessage : IRemoteMessage
     {
-        public DeviceNotInLibraryMessage(string name, DeviceType deviceType, int numOfTries, int totalNrInLibrary, int deviceIndex, bool branded)
+        public DeviceNotInLibraryMessage(string name, DeviceType deviceType, int numOfTries, int totalNrInLibrary, int modelIndex, bool branded)
         {
             Name = name;
             DeviceType = deviceType;
-            ModelIndex = deviceIndex;
+            ModelIndex = modelIndex;
             Branded = branded;
             NrOfTries = numOfTries;
             TotalNrInLibrary = totalNrInLibrary;

@@ -5,11 +5,11 @@ namespace EnvironmentalControlApplication.Interop.Messages
 {
     public class LearningSkippedMessage : IRemoteMessage
     {
-        public LearningSkippedMessage(string name, DeviceType deviceType, int numOfTries, int totalNrInLibrary, int deviceIndex, bool branded)
+        public LearningSkippedMessage(string name, DeviceType deviceType, int numOfTries, int totalNrInLibrary, int modelIndex, bool branded)
         {
             Name = name;
             DeviceType = deviceType;
-            ModelIndex = deviceIndex;
+            ModelIndex = modelIndex;
             Branded = branded;
             NrOfTries = numOfTries;
             TotalNrInLibrary = totalNrInLibrary;

@@ -135,9 +135,9 @@ namespace EnvironmentalControlApplication.Interop.RunningInstance
                 Log.Info("LifetimeCoordinator: Acquired abandoned mutex, proceeding to initialize as normal.");
             }
 
-            bool shouldContinteToInitialize = _runningInstanceService.TrySetupAsRunningInstance();
+            bool isRunningInstance = _runningInstanceService.TrySetupAsRunningInstance();
 
-            if (!shouldContinteToInitialize)
+            if (!isRunningInstance)
             {
                 Log.Info("LifetimeCorrdinator: Attempt to set up this process as the running instance failed.");
 

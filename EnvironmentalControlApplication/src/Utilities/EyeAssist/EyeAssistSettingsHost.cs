@@ -38,8 +38,7 @@ namespace EnvironmentalControlApplication.Utilities.EyeAssist
                     bool previousValue = (bool)e.ChangedSetting.PreviousValue;
                 }
 
-                bool newValue = e.NewValue;
-                eventHandler(this, newValue);
+                eventHandler(this, e.NewValue);
             }
         }
     }

@@ -7,7 +7,7 @@ namespace EnvironmentalControlApplication.Utilities.Interfaces
     {
         bool InRun { get; }
 
-        void Start(TimerCallback delegatCallback, object state, int dueTime, int period);
+        void Start(TimerCallback callback, object state, int dueTime, int period);
 
         void Stop();
     }
