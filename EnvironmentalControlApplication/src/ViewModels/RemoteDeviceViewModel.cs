@@ -671,7 +671,7 @@ namespace EnvironmentalControlApplication.ViewModels
             }
 
             // Positions are set again after each selection, because one pad object, such as
-            // Middle, can serve several device types.
+            // Direction, can serve several device types.
             LeftPad.PadPosition = PadPosition.Left;
             MiddlePad.PadPosition = PadPosition.Middle;
             RightPad.PadPosition = PadPosition.Right;
