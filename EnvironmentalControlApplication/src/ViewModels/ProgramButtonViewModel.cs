@@ -54,6 +54,14 @@ namespace EnvironmentalControlApplication.ViewModels
             get { return !IsSpinnerVisible; }
         }
 
+        /// <summary>
+        /// A core-device eye tracker is switched off while a signal is learned and on again after.
+        /// </summary>
+        private bool IsCoreDeviceTracker
+        {
+            get { return HostManager != null && HostManager.EyeTrackingHost.EyeTracker != null && HostManager.EyeTrackingHost.EngineType == EngineType.Coredevice; }
+        }
+
         #endregion
 
         #region Public Methods
@@ -69,7 +77,7 @@ namespace EnvironmentalControlApplication.ViewModels
                 {
                     IsSpinnerVisible = true;
 
-                    if (HostManager != null && HostManager.EyeTrackingHost.EyeTracker != null && HostManager.EyeTrackingHost.EngineType == EngineType.Coredevice)
+                    if (IsCoreDeviceTracker)
                     {
                         HostManager.EyeTrackingHost.EyeTracker.SetIsEnabled(false);
                     }
@@ -103,7 +111,7 @@ namespace EnvironmentalControlApplication.ViewModels
             }
             finally
             {
-                if (HostManager != null && HostManager.EyeTrackingHost.EyeTracker != null && HostManager.EyeTrackingHost.EngineType == EngineType.Coredevice && _wasEyeTrackerRunning)
+                if (IsCoreDeviceTracker && _wasEyeTrackerRunning)
                 {
                     HostManager.EyeTrackingHost.EyeTracker.SetIsEnabled(true);
                 }
